@@ -1,0 +1,76 @@
+using Microsoft.Office.Tools.Word;
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics;
+using Microsoft.Office.Tools.Ribbon;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace ZenteVan
+{
+    [GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0")]
+    [DebuggerNonUserCode()]
+    internal sealed class Globals
+    {
+		
+		private static ThisAddIn _ThisAddIn;
+
+		private static ApplicationFactory _factory;
+		
+		private static ThisRibbonCollection _ThisRibbonCollection;
+
+        private Globals()
+        {
+        }
+
+        internal static ThisAddIn ThisAddIn
+        {
+            get
+            {
+                return _ThisAddIn;
+            }
+            set
+            {
+				if ((_ThisAddIn == null))
+				{
+					_ThisAddIn = value;
+				}
+				else
+				{
+					throw new System.NotSupportedException();
+				}
+            }
+        }
+
+		internal static ApplicationFactory Factory
+		{
+			get
+			{
+				return _factory;
+			}
+			set
+			{
+				if ((_factory == null))
+				{
+					_factory = value;
+				}
+				else
+				{
+					throw new System.NotSupportedException();
+				}
+			}
+		}
+
+		internal static ThisRibbonCollection Ribbons
+		{
+			get
+			{
+				if ((_ThisRibbonCollection == null))
+				{
+					_ThisRibbonCollection = new ThisRibbonCollection(Factory.GetRibbonFactory());
+				}
+				return _ThisRibbonCollection;
+			}
+		}
+    }
+}
