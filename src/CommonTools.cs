@@ -67,7 +67,7 @@ namespace ZenteVan
                 var client = new RestClient(
                   BaseInfor.base_uri_gfast,
                   configureRestClient: null,
-                  configureHeaders: null,
+                  configureDefaultHeaders: null,
                   configureSerialization: null
                   );
 
@@ -144,7 +144,7 @@ namespace ZenteVan
                 var client = new RestClient(
                   BaseInfor.base_uri_gfast,
                   configureRestClient: null,
-                  configureHeaders: null,
+                  configureDefaultHeaders: null,
                   configureSerialization: null
                   );
 
@@ -215,7 +215,7 @@ namespace ZenteVan
                 var client = new RestClient(
                   BaseInfor.base_uri_gfast,
                   configureRestClient: null,
-                  configureHeaders: null,
+                  configureDefaultHeaders: null,
                   configureSerialization: null
                   );
 

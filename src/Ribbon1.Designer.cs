@@ -120,6 +120,7 @@ namespace ZenteVan
             this.button44 = this.Factory.CreateRibbonButton();
             this.button58 = this.Factory.CreateRibbonButton();
             this.button14 = this.Factory.CreateRibbonButton();
+            this.btnQuickQuote = this.Factory.CreateRibbonButton();
             this.button21 = this.Factory.CreateRibbonButton();
             this.button23 = this.Factory.CreateRibbonButton();
             this.button22 = this.Factory.CreateRibbonButton();
@@ -310,6 +311,7 @@ namespace ZenteVan
             this.group20.Items.Add(this.button57);
             this.group20.Items.Add(this.menu7);
             this.group20.Items.Add(this.button14);
+            this.group20.Items.Add(this.btnQuickQuote);
             this.group20.Label = "高级";
             this.group20.Name = "group20";
             // 
@@ -355,6 +357,8 @@ namespace ZenteVan
             // 
             // timer
             // 
+            this.timer.Enabled = true;
+            this.timer.Interval = 1000;
             this.timer.Tick += new System.EventHandler(this.timer_Tick);
             // 
             // button37
@@ -952,6 +956,13 @@ namespace ZenteVan
             this.button14.SuperTip = "1、点击【摘抄助手】；\r\n2、右侧弹出操作窗口。";
             this.button14.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button14_Click);
             // 
+            // btnQuickQuote
+            // 
+            this.btnQuickQuote.Label = "快速摘录";
+            this.btnQuickQuote.Name = "btnQuickQuote";
+            this.btnQuickQuote.OfficeImageId = "TranslationScreenTip";
+            this.btnQuickQuote.ShowImage = true;
+            // 
             // button21
             // 
             this.button21.Label = "提取大纲";
@@ -1083,6 +1094,7 @@ namespace ZenteVan
             this.button32.ShowImage = true;
             this.button32.SuperTip = "1、输入手机号；\r\n2、短信验证；\r\n3、勾选协议。";
             this.button32.Visible = false;
+            this.button32.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button32_Click);
             // 
             // button49
             // 
@@ -1289,5 +1301,90 @@ namespace ZenteVan
         internal Microsoft.Office.Tools.Ribbon.RibbonSeparator separator2;
         internal Microsoft.Office.Tools.Ribbon.RibbonSeparator separator3;
         internal Microsoft.Office.Tools.Ribbon.RibbonSeparator separator4;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button37;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button28;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button29;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button31;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button45;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button42;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button46;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button51;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button54;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button60;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button43;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button53;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button62;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button63;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button52;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button19;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button20;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button27;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button30;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button61;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button11;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button7;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button8;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button9;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button6;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button12;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button39;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnAlignCenterInlineShapes;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button18;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button64;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button24;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button48;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button13;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button59;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button3;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button4;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button5;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button25;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button26;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button15;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button47;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button10;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button17;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button50;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button56;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button55;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button57;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button44;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button58;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button14;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnQuickQuote;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button21;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button23;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button22;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button38;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button16;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button36;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button34;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button33;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button35;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btAbout;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button32;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button49;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button40;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton button41;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView8;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView9;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView10;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView2;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView3;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView4;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView5;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView6;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton buttonView7;
+    }
+
+    partial class ThisRibbonCollection
+    {
+        internal Ribbon1 Ribbon1
+        {
+            get { return this.GetRibbon<Ribbon1>(); }
+        }
     }
 }

@@ -1920,6 +1920,62 @@ namespace ZenteVan
             sheet.Cells[rowIndex, 7] = controlInfo.SuperTip;
         }
 
+        /// <summary>
+        /// Ribbon信息：tab4 各组的控件（菜单内的按钮紧随菜单）逐行写入新建 Excel 工作表。
+        /// </summary>
+        private void button49_Click_1(object sender, RibbonControlEventArgs e)
+        {
+            // 创建新的Excel应用程序及工作表
+            Microsoft.Office.Interop.Excel.Application myApplication = new Microsoft.Office.Interop.Excel.Application() { Visible = true, WindowState = Microsoft.Office.Interop.Excel.XlWindowState.xlMaximized };
+            Microsoft.Office.Interop.Excel.Workbook workbooks = myApplication.Workbooks.Add();
+            Microsoft.Office.Interop.Excel.Worksheet mySheet = workbooks.Sheets[1];
+            mySheet.Name = "Ribbon";
+
+            int rowIndex = 1;
+            foreach (RibbonGroup group in tab4.Groups)
+            {
+                foreach (RibbonControl control in group.Items)
+                {
+                    ControlInfo2Sheet(mySheet, rowIndex++, group, GetControlInfo(control));
+                    if (control is RibbonMenu menu)
+                    {
+                        foreach (RibbonControl item in menu.Items)
+                            ControlInfo2Sheet(mySheet, rowIndex++, group, GetControlInfo(item));
+                    }
+                }
+            }
+            mySheet.Cells.EntireColumn.AutoFit();
+            CommonTools.AddPdtOperLog(sender);
+        }
+
+        private static ControlInfo GetControlInfo(RibbonControl control)
+        {
+            ControlInfo controlInfo = new ControlInfo() { Name = control.Name };
+            switch (control)
+            {
+                case RibbonButton button:
+                    controlInfo.Label = button.Label;
+                    controlInfo.OfficeImageId = button.OfficeImageId;
+                    controlInfo.ImageName = button.ImageName;
+                    controlInfo.ScreenTip = button.ScreenTip;
+                    controlInfo.SuperTip = button.SuperTip;
+                    break;
+                case RibbonToggleButton toggleButton:
+                    controlInfo.Label = toggleButton.Label;
+                    controlInfo.OfficeImageId = toggleButton.OfficeImageId;
+                    controlInfo.ScreenTip = toggleButton.ScreenTip;
+                    controlInfo.SuperTip = toggleButton.SuperTip;
+                    break;
+                case RibbonMenu menu:
+                    controlInfo.Label = menu.Label;
+                    controlInfo.OfficeImageId = menu.OfficeImageId;
+                    controlInfo.ScreenTip = menu.ScreenTip;
+                    controlInfo.SuperTip = menu.SuperTip;
+                    break;
+            }
+            return controlInfo;
+        }
+
 
 
         private void button43_Click(object sender, RibbonControlEventArgs e)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using RestSharp;
-using ZenteVan.Gfast.SysUserCpu.Dao;
 using System.Diagnostics;
 
 namespace ZenteVan

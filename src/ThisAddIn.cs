@@ -22,12 +22,9 @@ using System.Windows.Threading;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ZenteVan.Gfast.Area.Dao;
 using ZenteVan.Gfast.System.Dao;
-using ZenteVan.Gfast.SysDatePermission.Dao;
 using ZenteVan.Gfast.SysProductVersion.Dao;
 using ZenteVan.TaskPane.Excerpt;
-using ZenteVan.TaskPane.Pririmex3.FormNews;
 using RestSharp;
 using Serilog;
 using Serilog.Events;
@@ -165,10 +162,11 @@ namespace ZenteVan
 
             //检测用户订阅截至日期，如果失效则仅限本机日程分享；如果有效则正常分享
             (int, bool/*subscribedExpired*/, string) res_subscribed = CommonTools.IsSubscribedExpired();
-            // Item1 below zero means no subscription; in that case only the trial state is read
-            // and isSubscribedExpired is left unchanged. When subscribed, isTrialExpired is left
+            // Item1 is the number of subscription rows (-1 when the request failed). With no rows
+            // there is no subscription; in that case only the trial state is read and
+            // isSubscribedExpired is left unchanged. When subscribed, isTrialExpired is left
             // unchanged.
-            BaseInfor.isSubscribed = res_subscribed.Item1 >= 0;
+            BaseInfor.isSubscribed = res_subscribed.Item1 > 0;
             if (BaseInfor.isSubscribed)
             {
                 BaseInfor.isSubscribedExpired = res_subscribed.Item2;
@@ -914,6 +912,35 @@ namespace ZenteVan
             {
                 System.Diagnostics.Debug.Write(ex.ToString());
             }
+        }
+
+        /// <summary>
+        /// Sets up the log (debug output and a daily file under logs\), the cache folder and the
+        /// excerpt pane of each document, then runs the startup sequence in backgroundWorker.
+        /// </summary>
+        private void ThisAddIn_Startup(object sender, System.EventArgs e)
+        {
+            // 获取项目目录的根目录
+            string? rootDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            Log.Logger = new LoggerConfiguration()
+                .MinimumLevel.Debug()
+                .WriteTo.Debug()
+                .WriteTo.File(Path.Combine(rootDirectory, "logs", "zentevan-.log"), rollingInterval: RollingInterval.Day)
+                .CreateLogger();
+
+            // 缓存目录，关闭时清空
+            Directory.CreateDirectory(Path.Combine(rootDirectory, "Resources", "cache"));
+
+            // 每个文档一个摘抄快捷窗，包括启动时已打开的文档
+            ((ApplicationEvents4_Event)Application).NewDocument += ThisAddIn_NewDocument;
+            Application.DocumentOpen += ThisAddIn_OpenDocument;
+            if (Application.Documents.Count > 0)
+                ThisAddIn_OpenDocument(Application.ActiveDocument);
+
+            backgroundWorker.DoWork += backgroundWorker_DoWork;
+            backgroundWorker.ProgressChanged += backgroundWorker_ProgressChanged;
+            backgroundWorker.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
+            backgroundWorker.RunWorkerAsync();
         }
 
         /// <summary>

@@ -164,6 +164,30 @@ namespace ZenteVan
         }
 
         /// <summary>
+        /// 选中范围内正文样式、不在表中且段尾非标点的段落，设为箭头列表样式
+        /// </summary>
+        public static void RapidLists()
+        {
+            Word.Range myRange;
+            GetRange(out myRange);
+            if (myRange != null)
+            {
+                int count = 0;
+                foreach (Word.Paragraph para in myRange.Paragraphs)
+                {
+                    Word.Style style = para.get_Style() as Word.Style;
+                    if (style.NameLocal == "正文,普通正文" && !IsInTable(para) && !EndsWithPunctuation(para) && para.Range.Text.Trim() != "")
+                    {
+                        object objStyle = "正文文本缩进,经典列表";
+                        para.Range.set_Style(ref objStyle);
+                        count++;
+                    }
+                }
+                MessageBox.Show(count.ToString() + "个段落设为列表！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        /// <summary>
         /// 图片全部为居中对齐
         /// </summary>
         /// <param name="myInlineShape"></param>

@@ -67,4 +67,22 @@ namespace ZenteVan.Gfast.System.Dao
         public UserMenu UserMenu { get; set; }
         public List<UserMenus> Children { get; set; }
     }
+
+    public class LoginUserRes
+    {
+        public ulong Id { get; set; }
+        public string UserName { get; set; }
+        public string UserNickname { get; set; }
+        public string Mobile { get; set; }
+        public string Avatar { get; set; }
+    }
+
+    public class UserMenu
+    {
+        public ulong Id { get; set; }
+        public ulong Pid { get; set; }
+        public string Name { get; set; }
+        public string Title { get; set; }
+        public string Path { get; set; }
+    }
 }

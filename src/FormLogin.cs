@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+
+namespace ZenteVan
+{
+    public partial class FormLogin : Form
+    {
+        public FormLogin()
+        {
+            InitializeComponent();
+        }
+
+        public FormLogin(string username) : this()
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace ZenteVan
+{
+    public partial class FormRegister : Form
+    {
+        public FormRegister()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace ZenteVan.Forms.Scheme
+{
+    public partial class FormSchemePreview : Form
+    {
+        public FormSchemePreview()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Microsoft.Office.Tools.Ribbon;
+
+namespace ZenteVan
+{
+    partial class HighlightButton
+    {
+        RibbonButton ribbonButton;
+    }
+}

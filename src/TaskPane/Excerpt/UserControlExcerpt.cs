@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace ZenteVan.TaskPane.Excerpt
+{
+    public partial class UserControlExcerpt : UserControl
+    {
+        public UserControlExcerpt()
+        {
+            InitializeComponent();
+        }
+    }
+}

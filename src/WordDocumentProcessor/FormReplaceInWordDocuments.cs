@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace ZenteVan.WordDocumentProcessor
+{
+    public partial class FormReplaceInWordDocuments : Form
+    {
+        public FormReplaceInWordDocuments()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the stdole (OLE automation) namespace, which src only imports.
+namespace stdole
+{
+    public interface IPictureDisp { }
+}
