@@ -27,6 +27,7 @@ namespace ZenteVan.Tests
         public static Word.Application App;
         public static ThisAddIn AddIn;
         public static Ribbon1 Ribbon => Globals.Ribbons.Ribbon1;
+        static readonly int port = FreePort();
         public static Word.Document Doc => App.ActiveDocument;
 
         /// <summary>Starts a fresh server (seeded), saves the user's credentials as the sign-in form does (or none),
@@ -37,7 +38,7 @@ namespace ZenteVan.Tests
             Server?.Stop();
             Server = new Backend.Server();
             seed?.Invoke(Server);
-            Server.Start(int.Parse(BaseInfor.pririmex4ServiceGfast.Port.Substring(1)));
+            Server.Start(port);
             Registry.CurrentUser.DeleteSubKeyTree(BaseInfor.reg_path, false);
             if (user != null)
             {
@@ -58,6 +59,23 @@ namespace ZenteVan.Tests
             Ribbon.PerformLoad();
             AddIn.RunStartup();
             WaitForStartup();
+        }
+
+        /// <summary>Each test run gets its own free port, so runs side by side (or a started host) don't meet.</summary>
+        static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int free = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string from = BaseInfor.pririmex4ServiceGfast.Port, to = ":" + free;
+            BaseInfor.pririmex4ServiceGfast.Port = to;
+            BaseInfor.base_uri_gfast = BaseInfor.base_uri_gfast.Replace(from, to);
+            BaseInfor.user_login_url = BaseInfor.user_login_url.Replace(from, to);
+            BaseInfor.user_personal_info_url = BaseInfor.user_personal_info_url.Replace(from, to);
+            BaseInfor.base_uri_sms = BaseInfor.base_uri_sms.Replace(from, to);
+            BaseInfor.base_gpt_uri = BaseInfor.base_gpt_uri.Replace(from, to);
+            return free;
         }
 
         public static void WaitForStartup()
