@@ -7,7 +7,7 @@ dotnet build tests/ZenteVan.Tests.csproj -v q -nologo
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export HOME="$(mktemp -d)"   # Mono's registry and the add-in's saved user stay out of the real home
-export MONO_IOMAP=all
+export MONO_IOMAP=all PATH="$PWD/stubs/bin:$PATH"   # explorer.exe stand-in
 set +e
 xvfb-run -a mono "$runner" tests/bin/Debug/net48/ZenteVan.Tests.dll -noshadow -parallel none "$@" | tee /tmp/zentevan-tests.log
 rc=${PIPESTATUS[0]}
