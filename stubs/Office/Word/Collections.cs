@@ -67,16 +67,16 @@ namespace Microsoft.Office.Interop.Word
         public InlineShape this[int Index] => Items()[Index - 1];
         public System.Collections.IEnumerator GetEnumerator() => Items().GetEnumerator();
 
-        /// <summary>Inserts the picture file at Range (else at the start of this collection's range), at its own size.</summary>
+        /// <summary>Inserts the picture file in place of Range (else at the start of this collection's range), at its own size.</summary>
         public InlineShape AddPicture(string FileName, object LinkToFile = null, object SaveWithDocument = null, object Range = null)
         {
             var pic = new Pic { Data = File.ReadAllBytes(FileName), Ext = Path.GetExtension(FileName).TrimStart('.').ToLowerInvariant() };
             if (pic.Ext == "jpg") pic.Ext = "jpeg";
             pic.SetOriginalSize();
             var d = owner.Doc;
-            var r = Range as Range ?? owner;
-            d.Delete(r.Start, r.End);
-            int p = Math.Min(r.Start, d.C.Count - 1);
+            var r = Range as Range;
+            if (r != null) d.Delete(r.Start, r.End);
+            int p = Math.Min((r ?? owner).Start, d.C.Count - 1);
             var ch = d.MakeChars(p, "\u0001")[0];
             ch.Img = pic;
             d.Insert(p, new List<Ch> { ch });

@@ -144,14 +144,15 @@ namespace Microsoft.Office.Interop.Word
         public void InsertParagraphAfter() => InsertAfter("\r");
 
         /// <summary>Inserts a caption paragraph "&lt;Label&gt; &lt;chapter&gt;-&lt;N&gt;&lt;Title&gt;" (style 题注) above or below the range's
-        /// paragraph; N is a SEQ field counting the label's captions.</summary>
+        /// paragraph, or the caption text at a collapsed range (an insertion point); N is a SEQ field counting the label's captions.</summary>
         public void InsertCaption(object Label, object Title = null, object TitleAutoText = null, object Position = null, object ExcludeLabel = null)
         {
             string label = Convert.ToString(Label), title = Document.Missing(Title) ? "" : Convert.ToString(Title);
             bool below = Opt(Position, (int)WdCaptionPosition.wdCaptionPositionBelow) == (int)WdCaptionPosition.wdCaptionPositionBelow;
             bool exclude = ExcludeLabel is bool x ? x : !(ExcludeLabel is string) && !Document.Missing(ExcludeLabel) && Convert.ToInt32(ExcludeLabel) != 0;
             var cl = Doc.App?.CaptionLabels.Get(label);
-            int p = below ? Doc.ParaEnd(end > start ? end - 1 : start) : Doc.ParaStart(start);
+            bool ip = start == end;
+            int p = ip ? Math.Min(start, Doc.C.Count - 1) : below ? Doc.ParaEnd(end > start ? end - 1 : start) : Doc.ParaStart(start);
             string chapter = "", sw = "";
             if (cl != null && cl.IncludeChapterNumber)
             {
@@ -166,14 +167,15 @@ namespace Microsoft.Office.Interop.Word
             }
             string head = (exclude ? "" : label + " ") + chapter;
             int mark;
-            if (p >= Doc.C.Count) { p = Doc.C.Count - 1; p += Doc.InsertText(p, "\r", false); Doc.InsertText(p, head + "0" + title, false); mark = Doc.C.Count - 1; }
+            if (ip) { Doc.InsertText(p, head + "0" + title, false); mark = Doc.ParaEnd(p) - 1; }
+            else if (p >= Doc.C.Count) { p = Doc.C.Count - 1; p += Doc.InsertText(p, "\r", false); Doc.InsertText(p, head + "0" + title, false); mark = Doc.C.Count - 1; }
             else { Doc.InsertText(p, head + "0" + title + "\r", false); mark = p + head.Length + 1 + title.Length; }
             var f = new Fld { Code = " SEQ " + label + " \\* ARABIC" + sw + " " };
             Doc.C[p + head.Length].F = f;
             var cap = Doc.C[mark].P;
             cap.Style = Doc.FindStyle("题注"); cap.Outline = cap.Align = null;
             Doc.UpdateField(f);
-            if (this is Selection sel) { int e = Doc.ParaEnd(p) - 1; sel.Set(e, e); }
+            if (this is Selection sel) { int e = ip ? p + head.Length + 1 + title.Length : Doc.ParaEnd(p) - 1; sel.Set(e, e); }
         }
 
         public void Copy() => StubClipboard.Set(Doc.Copy(start, end), Text, Doc.Grid(start, end));
