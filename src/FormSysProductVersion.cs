@@ -197,7 +197,8 @@ namespace ZenteVan
                 MessageBox.Show("恭喜你，文件下载成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 // 打开资源管理器
-                Process.Start(strPath);
+                // 没有文件管理器时（如 Mono）不打开，文件已保存
+                try { Process.Start(strPath); } catch (Win32Exception) { }
 
                 return true;
             }

@@ -216,6 +216,14 @@ namespace ZenteVan
         }
 
         /// <summary>
+        /// 登录成功后重新运行启动流程（版本检查、方案、订阅或试用、功能区）
+        /// </summary>
+        internal void RunStartupAgain()
+        {
+            if (!backgroundWorker.IsBusy) backgroundWorker.RunWorkerAsync();
+        }
+
+        /// <summary>
         /// Sign-in runs first because every later request sends userLoginRes.Token as a bearer
         /// token. Returns false, after showing a message, when sign-in fails, when the version list
         /// cannot be read, or when the running version is not listed as enabled. An outdated but

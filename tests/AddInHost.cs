@@ -51,6 +51,7 @@ namespace ZenteVan.Tests
             BaseInfor.isSubscribed = BaseInfor.isSubscribedExpired = BaseInfor.isTrialExpired = false;
             BaseInfor.base_uri_user_referral = BaseInfor.base_uri_gfast + "/referral";
             ThisAddIn.userLoginRes = null;
+            BaseInfor.super_token = string.Empty;   // the new server knows no earlier admin token
 
             App = new Word.Application();
             if (document != null) App.Documents.Open(document);

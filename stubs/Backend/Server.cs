@@ -311,6 +311,8 @@ namespace Backend
                     var fn = h < 0 ? Match.Empty : Regex.Match(part.Substring(0, h), "filename=\"([^\"]*)\"");
                     if (!fn.Success) continue;
                     name = Encoding.UTF8.GetString(latin.GetBytes(fn.Groups[1].Value));
+                    var star = Regex.Match(part.Substring(0, h), "filename\\*=utf-8''([^;\r\n]*)", RegexOptions.IgnoreCase); // RFC 5987 form, preferred
+                    if (star.Success) name = Uri.UnescapeDataString(star.Groups[1].Value);
                     string content = part.Substring(h + 4);
                     data = latin.GetBytes(content.EndsWith("\r\n") ? content.Substring(0, content.Length - 2) : content);
                     break;
