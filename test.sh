@@ -9,7 +9,7 @@ runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export HOME="$(mktemp -d)"   # Mono's registry and the add-in's saved user stay out of the real home
 export MONO_IOMAP=all PATH="$PWD/stubs/bin:$PATH"   # explorer.exe stand-in
 set +e
-xvfb-run -a mono "$runner" tests/bin/Debug/net48/ZenteVan.Tests.dll -noshadow -noappdomain -parallel none "$@" | tee "$HOME/tests.log"
+xvfb-run -a mono "$runner" tests/bin/Debug/net48/ZenteVan.Tests.dll -noshadow -parallel none "$@" | tee "$HOME/tests.log"
 rc=${PIPESTATUS[0]}
 set -e
 line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$HOME/tests.log" | tail -1)

@@ -659,6 +659,9 @@ namespace ZenteVan
         private void Ribbon1_Load(object sender, RibbonUIEventArgs e)
         {
             Ribbon1.SetAllRibbonButtonsEnabled(false);
+            // 朗读开始/结束时同步播放、停止按钮的状态
+            ThisAddIn.speech.SpeakStarted += Speech_SpeakStarted;
+            ThisAddIn.speech.SpeakCompleted += Speech_SpeakCompleted;
         }
 
 
@@ -1459,7 +1462,8 @@ namespace ZenteVan
             }
             Microsoft.Office.Interop.Word.Range myRange;
             WordTools.GetRange(out myRange);
-            DeleteNonOutlineContent(myRange);
+            if (myRange != null)
+                DeleteNonOutlineContent(myRange);
             CommonTools.AddPdtOperLog(sender);
         }
 
@@ -1600,7 +1604,7 @@ namespace ZenteVan
             // 获取选中范围的结束位置
             Microsoft.Office.Interop.Word.Paragraph myParagraph = range.Paragraphs.First;
             Microsoft.Office.Interop.Word.Paragraph previousParagraph = myParagraph.Next();
-            int rangeEnd = previousParagraph.Range.End;
+            int rangeEnd = myParagraph.Range.End;
             // Extends the selection while each following paragraph has a numerically larger
             // outline level, which means a deeper heading. Body text has the largest value of all,
             // so body text under the heading is included. The walk stops at a sibling heading, a
@@ -1858,7 +1862,7 @@ namespace ZenteVan
                 }
             }
 
-            if (myRange.InlineShapes.Count > 1)
+            if (myRange != null && myRange.InlineShapes.Count > 1)
                 MessageBox.Show(string.Format("{0}个插图调整完成！", myRange.InlineShapes.Count), "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             CommonTools.AddPdtOperLog(sender);
         }
