@@ -320,7 +320,7 @@ namespace ZenteVan.Tests
         static string[] Drop()
         {
             string[] drop = null;
-            var t = new Thread(() => drop = Clipboard.GetFileDropList().Cast<string>().ToArray());
+            var t = new Thread(() => drop = Clipboard.GetFileDropList()?.Cast<string>().ToArray() ?? new string[0]);
             t.SetApartmentState(ApartmentState.STA);
             t.Start(); t.Join();
             return drop;
