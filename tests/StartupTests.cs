@@ -128,5 +128,19 @@ namespace ZenteVan.Tests
             Assert.True(Dialogs.WaitFor("试用已结束"));
             Assert.False(AddIn.customTaskPanes[Doc].Visible);
         }
+    
+        [Fact]
+        public void ShutdownEmptiesTheCacheAndFlushesTheLog()
+        {
+            Start();
+            string cached = System.IO.Path.Combine(BaseDir, "Resources", "cache", "left.docx");
+            System.IO.File.WriteAllText(cached, "x");
+            AddIn.RunShutdown();
+            Assert.False(System.IO.File.Exists(cached));
+            ThisAddIn.speech = new System.Speech.Synthesis.SpeechSynthesizer();
+            string log = System.IO.Directory.GetFiles(System.IO.Path.Combine(BaseDir, "logs")).OrderBy(System.IO.File.GetLastWriteTime).Last();
+            using (var reader = new System.IO.StreamReader(new System.IO.FileStream(log, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite)))
+                Assert.Contains("IniThisAddInAll<<<", reader.ReadToEnd());
+        }
     }
 }
