@@ -247,6 +247,8 @@ namespace ZenteVan
                 // match after a successful sign-in.
                 RegistryUtil.SetRegistryValue("token", userLoginRes.Token, BaseInfor.reg_path);
                 BaseInfor.gardeBexRegedit.token = userLoginRes.Token;
+                // 当前登录账号（AI记录、登录窗口预填用）
+                BaseInfor.username = username;
                 // Keeps the first 3 and last 4 characters: "13812345678" becomes "138****5678". A
                 // username shorter than 4 characters makes Substring throw. For 4 to 6 characters
                 // the two ends overlap, so "abcde" becomes "abc****bcde".

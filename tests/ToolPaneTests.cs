@@ -42,6 +42,7 @@ namespace ZenteVan.Tests
             var record = Server.GptRecords.Single();
             Assert.Equal("什么是排版", (string)record["question"]);
             Assert.Equal(Find<TextBox>(pane, "textBoxAnswer").Text, (string)record["answer"]);
+            Assert.Equal(UserPhone, (string)record["userName"]);
         }
 
         [Fact]
