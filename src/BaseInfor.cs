@@ -39,6 +39,15 @@ namespace ZenteVan
         public static string super_verify_code = Setting("super_verify_code", "0000");
         public static string super_token = string.Empty;
 
+        /// <summary>
+        /// 需要管理员token时调用：首次使用时以管理员账号登录取得
+        /// </summary>
+        public static void EnsureSuperToken()
+        {
+            if (string.IsNullOrEmpty(super_token))
+                CommonTools.HttpPostLoginSuperOld(super_username, super_password);
+        }
+
         //当前用户
         public static ThisAddIn.GardeBexRegedit gardeBexRegedit;
         public static string username;

@@ -40,12 +40,11 @@ namespace ZenteVan
         }
 
         /// <summary>
-        /// 手机号对应的用户id，未注册时为空；需要管理员token，首次使用时以管理员账号登录取得
+        /// 手机号对应的用户id，未注册时为空；需要管理员token
         /// </summary>
         internal static string GetUserId(string tel)
         {
-            if (string.IsNullOrEmpty(BaseInfor.super_token))
-                CommonTools.HttpPostLoginSuperOld(BaseInfor.super_username, BaseInfor.super_password);
+            BaseInfor.EnsureSuperToken();
             return CommonTools.GetIDFromListUrl(BaseInfor.super_token, "mobile", tel, BaseInfor.base_uri_gfast + "/api/v1/system/user/list", "userList");
         }
 

@@ -157,9 +157,8 @@ namespace ZenteVan
 
 
             WebClient client = new WebClient();
-            // 下载需要管理员token，首次使用时以管理员账号登录取得
-            if (string.IsNullOrEmpty(BaseInfor.super_token))
-                CommonTools.HttpPostLoginSuperOld(BaseInfor.super_username, BaseInfor.super_password);
+            // 下载需要管理员token
+            BaseInfor.EnsureSuperToken();
             string superToken = BaseInfor.super_token;
             client.Headers.Add("Authorization", "Bearer " + superToken);
             client.Encoding = Encoding.UTF8;

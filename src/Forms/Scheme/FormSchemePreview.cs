@@ -63,9 +63,8 @@ namespace ZenteVan.Forms.Scheme
             if (folderBrowserDialog1.ShowDialog() != DialogResult.OK || folderBrowserDialog1.SelectedPath == "")
                 return;
 
-            // 附件下载需要管理员token，首次使用时以管理员账号登录取得
-            if (string.IsNullOrEmpty(BaseInfor.super_token))
-                CommonTools.HttpPostLoginSuperOld(BaseInfor.super_username, BaseInfor.super_password);
+            // 附件下载需要管理员token
+            BaseInfor.EnsureSuperToken();
             string fileName = Path.Combine(folderBrowserDialog1.SelectedPath, Path.GetFileName(file.name));
             try
             {
