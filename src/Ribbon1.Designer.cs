@@ -962,6 +962,7 @@ namespace ZenteVan
             this.btnQuickQuote.Name = "btnQuickQuote";
             this.btnQuickQuote.OfficeImageId = "TranslationScreenTip";
             this.btnQuickQuote.ShowImage = true;
+            this.btnQuickQuote.Click += new Microsoft.Office.Tools.Ribbon.RibbonControlEventHandler(this.button27_Click);
             // 
             // button21
             // 

@@ -900,9 +900,9 @@ namespace ZenteVan
                 if (ThisAddIn.GetSysProductVersionClassList(BaseInfor.product_name) == null)
                 {
                     MessageBox.Show("登录超时或者您的账号被其他人使用了，请重新登录！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                    ThisAddIn.IniRibbonsSuper();
                     ThisAddIn.SetRibbonsLocal(false);
                     ThisAddIn.SetRibbonsNet(false);
+                    ThisAddIn.IniRibbonsSuper();
                 }
 
                 // While a newer version exists, each tick adds or removes a trailing '*' on the
@@ -1903,6 +1903,9 @@ namespace ZenteVan
                 foreach (RibbonControl control in group.Items)
                 {
                     control.Enabled = enabled;
+                    // 菜单内的按钮也逐个设置（登录超时时 SetRibbonsLocal 会逐个禁用它们）
+                    if (control is RibbonMenu menu)
+                        foreach (RibbonControl item in menu.Items) item.Enabled = enabled;
                 }
             }
         }

@@ -220,7 +220,10 @@ namespace ZenteVan
         /// </summary>
         internal void RunStartupAgain()
         {
-            if (!backgroundWorker.IsBusy) backgroundWorker.RunWorkerAsync();
+            if (backgroundWorker.IsBusy) return;
+            // 启动流程在推荐链接后追加用户ID，重新运行前恢复为基础链接
+            BaseInfor.base_uri_user_referral = BaseInfor.base_uri_gfast + "/referral";
+            backgroundWorker.RunWorkerAsync();
         }
 
         /// <summary>

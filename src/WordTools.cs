@@ -676,7 +676,7 @@ namespace ZenteVan
             if (myRange != null)
             {
                 // The search text is Word's localized error text for a broken cross-reference;
-                // Execute finds and selects the first match without replacing.
+                // Execute moves the range to the first match without replacing, and the match is selected.
                 myRange.Find.Text = "错误！未找到引用源。";
                 myRange.Find.Replacement.Text = "";
                 myRange.Find.Forward = true;
@@ -690,11 +690,12 @@ namespace ZenteVan
                 myRange.Find.MatchWildcards = false;
                 myRange.Find.MatchFuzzy = false;
                 object objMatissing = Type.Missing;
-                myRange.Find.Execute(ref objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
+                if (myRange.Find.Execute(ref objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
                     objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
-                    objMatissing, objMatissing, objMatissing, objMatissing, objMatissing);
-
-                MessageBox.Show("未发现存在错误引用源！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    objMatissing, objMatissing, objMatissing, objMatissing, objMatissing))
+                    myRange.Select();
+                else
+                    MessageBox.Show("未发现存在错误引用源！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
         /// <summary>

@@ -228,7 +228,7 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
-        public void ErrorRefSearchShowsItsMessageAndAnEmptySelectionAsksFirst()
+        public void ErrorRefSearchSelectsTheBrokenReferenceOrSaysThereIsNone()
         {
             Build();
             string text = Doc.Content.Text;
@@ -237,8 +237,14 @@ namespace ZenteVan.Tests
             Assert.Equal(new[] { "没有选中范围，是否查找全文?" }, Dialogs.Texts);
             Dialogs.Answer = DialogResult.Yes;
             Click(Ribbon.button10);
-            Assert.Equal("未发现存在错误引用源！", Dialogs.Texts.Last());
+            Assert.Equal(text.IndexOf("错误！未找到引用源。"), App.Selection.Start);
+            Assert.Equal("错误！未找到引用源。", App.Selection.Text);
             Assert.Equal(text, Doc.Content.Text);
+            Text("引用正确的正文\r");
+            SelectAll();
+            Click(Ribbon.button10);
+            Assert.Equal("未发现存在错误引用源！", Dialogs.Texts.Last());
+            Assert.Equal(3, Dialogs.Texts.Length);
         }
 
         [Fact]

@@ -228,5 +228,19 @@ namespace ZenteVan.Tests
             Click(Ribbon.button14);
             Assert.False(pane.Visible);
         }
+
+        [Fact]
+        public void QuickQuoteAppendsEachSelectionToTheClipboard()
+        {
+            Start();
+            Text("甲段\r乙段\r");
+            Clipboard.Clear();
+            Select(0, 3);
+            Click(Ribbon.btnQuickQuote);
+            Select(3, 6);
+            Click(Ribbon.btnQuickQuote);
+            Assert.Equal("剪贴板内容如下：\n\r\n甲段\r\r\n乙段\r", Dialogs.Texts.Last());
+            Assert.Equal(2, Server.OperLogs.Count(l => (string)l["operActionName"] == "快速摘录"));
+        }
     }
 }

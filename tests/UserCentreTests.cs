@@ -170,6 +170,31 @@ namespace ZenteVan.Tests
             Assert.Equal(Password, AesEncryptDecrypt.Decrypt(Saved("password")));
         }
 
+        [Fact]
+        public void ALostSessionIsReportedAndSigningInAgainEnablesTheRibbon()
+        {
+            Start();
+            MethodInfo tick = typeof(Ribbon1).GetMethod("timer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
+            lock (Server) Server.Tokens.Clear();
+            tick.Invoke(Ribbon, new object[] { null, EventArgs.Empty });
+            Assert.Equal(new[] { "登录超时或者您的账号被其他人使用了，请重新登录！" }, Dialogs.Texts);
+            Assert.True(Ribbon.button34.Enabled && Ribbon.button35.Enabled);
+            Assert.False(Ribbon.button1.Enabled || Ribbon.button37.Enabled);
+
+            OnForms(f =>
+            {
+                Set(f, "textBoxPassword", Password);
+                Press(f, "buttonLogin");
+            });
+            Click(Ribbon.button34);
+            WaitForStartup();
+            Assert.Null(failure);
+            Assert.True(Ribbon.button1.Enabled && Ribbon.button37.Enabled);
+            lock (Server) Server.Tokens.Clear();
+            tick.Invoke(Ribbon, new object[] { null, EventArgs.Empty });
+            Assert.Equal(2, Dialogs.Texts.Count(t => t.StartsWith("登录超时")));
+        }
+
         static UserControl OpenFeedback()
         {
             Click(Ribbon.button33);
@@ -205,9 +230,17 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
-        public void TheReferralBoxShowsThisUsersLinkAsTextAndQRCode()
+        public void TheReferralBoxShowsTheSignedInUsersLinkAsTextAndQRCode()
         {
-            Start();
+            Start(seed: s => s.Users.Add(new JObject { ["id"] = 3, ["userName"] = NewPhone, ["password"] = "newpass1", ["mobile"] = NewPhone, ["status"] = 1 }));
+            OnForms(f =>
+            {
+                Set(f, "textBoxUserName", NewPhone);
+                Set(f, "textBoxPassword", "newpass1");
+                Press(f, "buttonLogin");
+            });
+            Click(Ribbon.button34);
+            WaitForStartup();
             string link = null, copied = null;
             byte[] shown = null;
             bool preview = false;
@@ -225,7 +258,7 @@ namespace ZenteVan.Tests
             });
             Click(Ribbon.btAbout);
             Assert.Null(failure);
-            Assert.Equal(BaseInfor.base_uri_gfast + "/referral/?parameter=2", link);
+            Assert.Equal(BaseInfor.base_uri_gfast + "/referral/?parameter=3", link);
             Assert.Equal(link, copied);
             using (var data = new QRCodeGenerator().CreateQrCode(link, QRCodeGenerator.ECCLevel.Q))
                 Assert.Equal(Png(new QRCode(data).GetGraphic(5)), shown);
