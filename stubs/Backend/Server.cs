@@ -1,6 +1,7 @@
 // Stand-in for the add-in's backend server: the gfast-style API (/api/v1/...), the SMS gateway (/sms),
 // the AI proxy (/ai/gpt3, /ai/chatgpt) and attachment downloads, on http://127.0.0.1:<port>/.
-// Data lives in memory, seeded from seed.json; every request and what it stored is printed to the console.
+// Data lives in memory, seeded from seed.json; the program keeps it in data.json beside its binary (sessions aside)
+// and loads it at start, so deleting data.json starts afresh. Every request and what it stored is printed to the console.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -18,7 +19,7 @@ namespace Backend
     {
         public static void Main(string[] args)
         {
-            var server = new Server();
+            var server = new Server(keep: true);
             server.Start(args.Length > 0 ? int.Parse(args[0]) : 8808);
             Thread.Sleep(Timeout.Infinite);
         }
@@ -31,17 +32,23 @@ namespace Backend
         public List<JObject> SmsSent = new List<JObject>();
         public Dictionary<string, byte[]> Uploads = new Dictionary<string, byte[]>();
         public Dictionary<string, JObject> Tokens = new Dictionary<string, JObject>();
-        public string DataDir;
+        public string DataDir, DataFile;
         public int Port;
         HttpListener listener;
 
-        public Server(string dataDir = null)
+        /// <summary>With keep, what is stored is kept in data.json in dataDir and loaded from it at the next start.</summary>
+        public Server(string dataDir = null, bool keep = false)
         {
             DataDir = dataDir ?? Path.GetDirectoryName(typeof(Server).Assembly.Location);
-            var seed = JsonConvert.DeserializeObject<JObject>(File.ReadAllText(Path.Combine(DataDir, "seed.json")), Settings);
+            DataFile = keep ? Path.Combine(DataDir, "data.json") : null;
+            bool kept = DataFile != null && File.Exists(DataFile);
+            Console.WriteLine(kept ? $"Data from {DataFile} (delete it to start afresh)" : "Data from seed.json");
+            var seed = JsonConvert.DeserializeObject<JObject>(File.ReadAllText(kept ? DataFile : Path.Combine(DataDir, "seed.json")), Settings);
             List<JObject> L(string key) => seed[key]?.Children<JObject>().ToList() ?? new List<JObject>();
             Users = L("users"); Versions = L("versions"); Schemes = L("schemes"); OperLogs = L("operLogs");
             Subscriptions = L("subscriptions"); Cpus = L("cpus"); Feedbacks = L("feedbacks"); GptRecords = L("gptRecords");
+            foreach (var up in seed["uploads"]?.Children<JProperty>() ?? Enumerable.Empty<JProperty>())
+                Uploads[up.Name] = Convert.FromBase64String((string)up.Value);
             // attachFiles/previewFiles go out as JSON text holding the array; size is the file's length.
             foreach (var row in Versions.Concat(Schemes))
                 foreach (var key in new[] { "attachFiles", "previewFiles" })
@@ -54,6 +61,18 @@ namespace Backend
                         }
                         row[key] = files.ToString(Formatting.None);
                     }
+        }
+
+        /// <summary>Writes what is stored (not the sessions) to the data file, when there is one.</summary>
+        void Save()
+        {
+            if (DataFile == null) return;
+            var data = new JObject();
+            foreach (var (key, rows) in new[] { ("users", Users), ("versions", Versions), ("schemes", Schemes), ("operLogs", OperLogs),
+                ("subscriptions", Subscriptions), ("cpus", Cpus), ("feedbacks", Feedbacks), ("gptRecords", GptRecords) })
+                data[key] = new JArray(rows);
+            data["uploads"] = new JObject(Uploads.Select(u => new JProperty(u.Key, Convert.ToBase64String(u.Value))));
+            File.WriteAllText(DataFile, data.ToString());
         }
 
         static readonly JsonSerializerSettings Settings = new JsonSerializerSettings { DateParseHandling = DateParseHandling.None };
@@ -154,6 +173,7 @@ namespace Backend
                 return;
             }
             var reply = Route(r);
+            if (r.Method != "GET") Save();
             if (reply == null) Write(ctx.Response, 404, Env(404, "接口不存在：/" + r.Path, null));
             else Write(ctx.Response, 200, reply);
         }
@@ -198,7 +218,7 @@ namespace Backend
                     return Page(Filter(OperLogs, r, "title", "operName").OrderByDescending(x => (string)x["operTime"]).ThenByDescending(x => (int)x["id"]));
                 case "api/v1/hy/hySubscriptions/list":
                     // The add-in reads the last row as the current subscription.
-                    return Page(Filter(Subscriptions, r, "memberID").OrderBy(x => (string)x["endDate"]));
+                    return Page(Filter(Subscriptions, r, "memberID", "productID").OrderBy(x => (string)x["endDate"]));
                 case "api/v1/scheme/scheme/list":
                     string name = (r.P("name") ?? "").Replace("%", "");
                     return Page(Schemes.Where(x => ((string)x["name"] ?? "").Contains(name)).OrderByDescending(x => (int)x["id"]));
