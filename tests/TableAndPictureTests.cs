@@ -116,13 +116,16 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
-        public void RepairGivesATableWithoutBordersItsBorders()
+        public void RepairGivesATableWithoutBordersItsBordersAndPutsAFloatingTableInLine()
         {
             Build();
             Assert.Equal(Word.WdLineStyle.wdLineStyleNone, Doc.Tables[1].Borders[Word.WdBorderType.wdBorderTop].LineStyle);
+            Doc.Tables[1].Rows.WrapAroundText = -1;
+            Assert.Equal(-1, Reopened().Tables[1].Rows.WrapAroundText);
             Select(Doc.Tables[1].Range.Start, Doc.Tables[1].Range.End);
             Click(Ribbon.button13);
             Word.Document saved = Reopened();
+            Assert.Equal(0, saved.Tables[1].Rows.WrapAroundText);
             foreach (Word.WdBorderType b in Enum.GetValues(typeof(Word.WdBorderType)))
                 Assert.Equal(Word.WdLineStyle.wdLineStyleSingle, saved.Tables[1].Borders[b].LineStyle);
             Assert.Equal(Word.WdLineWidth.wdLineWidth075pt, saved.Tables[1].Borders[Word.WdBorderType.wdBorderLeft].LineWidth);

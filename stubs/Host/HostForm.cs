@@ -307,13 +307,14 @@ namespace Host
                     shownDocument = doc;
                     shownText = text;
                     documentText.Text = TextAsShown(text);
-                    Text = (doc == null ? "" : doc.Name + " - ") + "Word (stand-in)";
                 }
+                var title = (doc == null ? "" : doc.Name + " - ") + "Word (stand-in)";
+                if (Text != title) Text = title;
                 if (doc != null)
                 {
                     var selection = word.Selection;
                     int start = Math.Min(selection.Start, documentText.TextLength), end = Math.Min(selection.End, documentText.TextLength);
-                    if (documentText.SelectionStart != start || documentText.SelectionLength != end - start) documentText.Select(start, end - start);
+                    if (documentText.SelectionStart != start || SelectedLength != end - start) documentText.Select(start, end - start);
                 }
             }
             finally
@@ -344,8 +345,11 @@ namespace Host
         private void PushSelection()
         {
             if (syncing || shownDocument == null || word.Documents.Count == 0 || word.ActiveDocument != shownDocument) return;
-            word.Selection.SetRange(documentText.SelectionStart, documentText.SelectionStart + documentText.SelectionLength);
+            word.Selection.SetRange(documentText.SelectionStart, documentText.SelectionStart + SelectedLength);
         }
+
+        /// <summary>The selection's length in characters (Mono's SelectionLength counts each line break in it twice).</summary>
+        private int SelectedLength => documentText.SelectedText.Length;
 
         // ---- task panes, Excel, status ------------------------------------------------------------
 
@@ -365,7 +369,8 @@ namespace Host
                 if (!paneViews.TryGetValue(pane, out var view))
                 {
                     if (!show) continue;
-                    view = new Panel { Dock = DockStyle.Right };
+                    // sized to the pane first, so that the control lays out in the pane's size
+                    view = new Panel { Dock = DockStyle.Right, Width = pane.Width, Height = paneArea.Height };
                     pane.Control.Dock = DockStyle.Fill;
                     view.Controls.Add(pane.Control);
                     view.Controls.Add(new Label { Text = pane.Title, Dock = DockStyle.Top, BackColor = SystemColors.ControlDark, ForeColor = Color.White });

@@ -45,7 +45,7 @@ namespace Microsoft.Office.Interop.Word
         public Styles Styles => new Styles(this);
         public TablesOfContents TablesOfContents => new TablesOfContents(this);
         public ContentControls ContentControls => new ContentControls(Controls);
-        public WdProtectionType ProtectionType { get; private set; } = WdProtectionType.wdNoProtection;
+        public WdProtectionType ProtectionType { get; internal set; } = WdProtectionType.wdNoProtection;
         public bool EnforceStyle { get; set; }
         public string FullName => Path != "" ? Path : Title;
         public string Name => Path != "" ? System.IO.Path.GetFileName(Path) : Title;

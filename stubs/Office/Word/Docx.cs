@@ -1,6 +1,7 @@
 // Stand-in plumbing for the Word stand-in (Microsoft.Office.Interop.Word): reads and writes .docx/.dotx packages with
-// System.IO.Compression and System.Xml.Linq, only the parts it needs (document.xml, styles.xml, numbering.xml, pictures).
-// Saving regenerates document.xml and styles.xml and keeps the source package's other parts.
+// System.IO.Compression and System.Xml.Linq, only the parts it needs (document.xml, styles.xml, numbering.xml, pictures,
+// the protection in settings.xml). Saving regenerates document.xml and styles.xml, sets the protection in settings.xml
+// and keeps the source package's other parts.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,6 +32,9 @@ namespace OfficeStubs.Word
             : int.Parse(hex.Substring(4, 2) + hex.Substring(2, 2) + hex.Substring(0, 2), NumberStyles.HexNumber);
         private static string HexOf(int c) => c == Ch.Auto ? "auto" : ((c & 0xFF) << 16 | (c & 0xFF00) | (c >> 16 & 0xFF)).ToString("X6");
         private static readonly string[] Jc = { "left", "center", "right", "both" };
+        // documentProtection's edit values, by WdProtectionType
+        private static readonly string[] Edits = { "trackedChanges", "comments", "forms", "readOnly" };
+        private static bool Flag(XElement e, string attr) => (string)e?.Attribute(W + attr) is string v && (v == "1" || v == "true" || v == "on");
 
         public static void Blank(Document d)
         {
@@ -100,6 +104,12 @@ namespace OfficeStubs.Word
                 if (d.C.Count == 0 || !d.C.Last().IsMark) d.C.Add(new Ch { C = '\r', P = new Para { Style = d.DefaultStyle } });
                 if (d.C.Last().C != '\r') d.C.Add(new Ch { C = '\r', P = new Para { Style = d.DefaultStyle } });
                 d.LastSect = Sect(body.Element(W + "sectPr"));
+                var prot = Part("word/settings.xml")?.Root.Element(W + "documentProtection");
+                if (Flag(prot, "enforcement"))
+                {
+                    d.ProtectionType = (WdProtectionType)Array.IndexOf(Edits, (string)prot.Attribute(W + "edit"));
+                    d.EnforceStyle = Flag(prot, "formatting");
+                }
             }
 
             private void Block(IEnumerable<XElement> els)
@@ -127,7 +137,7 @@ namespace OfficeStubs.Word
             {
                 var outer = Tuple.Create(t, row, col);
                 var pr = tbl.Element(W + "tblPr");
-                t = new Table(d) { TblPr = pr, Grid = tbl.Element(W + "tblGrid"), StyleName = V(pr, "tblStyle") };
+                t = new Table(d) { TblPr = pr, Grid = tbl.Element(W + "tblGrid"), StyleName = V(pr, "tblStyle"), Wrap = pr?.Element(W + "tblpPr") != null ? -1 : (int?)null };
                 string[] names = { "top", "left", "bottom", "right", "insideH", "insideV" };
                 foreach (var b in pr?.Element(W + "tblBorders")?.Elements() ?? Enumerable.Empty<XElement>())
                 {
@@ -268,6 +278,7 @@ namespace OfficeStubs.Word
         private static readonly string[] PPrOrder = { "pStyle", "keepNext", "keepLines", "pageBreakBefore", "framePr", "widowControl", "numPr", "suppressLineNumbers", "pBdr", "shd", "tabs", "suppressAutoHyphens", "kinsoku", "wordWrap", "overflowPunct", "topLinePunct", "autoSpaceDE", "autoSpaceDN", "bidi", "adjustRightInd", "snapToGrid", "spacing", "ind", "contextualSpacing", "mirrorIndents", "suppressOverlap", "jc", "textDirection", "textAlignment", "textboxTightWrap", "outlineLvl", "divId", "cnfStyle", "rPr", "sectPr", "pPrChange" };
         private static readonly string[] RPrOrder = { "rStyle", "rFonts", "b", "bCs", "i", "iCs", "caps", "smallCaps", "strike", "dstrike", "outline", "shadow", "emboss", "imprint", "noProof", "snapToGrid", "vanish", "webHidden", "color", "spacing", "w", "kern", "position", "sz", "szCs", "highlight", "u", "effect", "bdr", "shd", "fitText", "vertAlign", "rtl", "cs", "em", "lang", "eastAsianLayout", "specVanish", "oMath" };
         private static readonly string[] SectOrder = { "headerReference", "footerReference", "footnotePr", "endnotePr", "type", "pgSz", "pgMar", "paperSrc", "pgBorders", "lnNumType", "pgNumType", "cols", "formProt", "vAlign", "noEndnote", "titlePg", "textDirection", "bidi", "rtlGutter", "docGrid", "printerSettings", "sectPrChange" };
+        private static readonly string[] SettingsOrder = { "writeProtection", "view", "zoom", "removePersonalInformation", "removeDateAndTime", "doNotDisplayPageBoundaries", "displayBackgroundShape", "printPostScriptOverText", "printFractionalCharacterWidth", "printFormsData", "embedTrueTypeFonts", "embedSystemFonts", "saveSubsetFonts", "saveFormsData", "mirrorMargins", "alignBordersAndEdges", "bordersDoNotSurroundHeader", "bordersDoNotSurroundFooter", "gutterAtTop", "hideSpellingErrors", "hideGrammaticalErrors", "activeWritingStyle", "proofState", "formsDesign", "attachedTemplate", "linkStyles", "stylePaneFormatFilter", "stylePaneSortMethod", "documentType", "mailMerge", "revisionView", "trackRevisions", "doNotTrackMoves", "doNotTrackFormatting", "documentProtection" };
         private static readonly string[] TblOrder = { "tblStyle", "tblpPr", "tblOverlap", "bidiVisual", "tblStyleRowBandSize", "tblStyleColBandSize", "tblW", "jc", "tblCellSpacing", "tblInd", "tblBorders", "shd", "tblLayout", "tblCellMar", "tblLook", "tblCaption", "tblDescription", "tblPrChange" };
 
         /// <summary>Replaces (or with null removes) a child, keeping the schema's order of children.</summary>
@@ -422,6 +433,8 @@ namespace OfficeStubs.Word
                 if (t.RowAlign != null) Put(pr, "jc", El("jc", At("val", Jc[(int)t.RowAlign])), TblOrder);
                 if (t.FitBehavior == WdAutoFitBehavior.wdAutoFitWindow) Put(pr, "tblW", El("tblW", At("w", 5000), At("type", "pct")), TblOrder);
                 Put(pr, "tblLayout", t.AutoFit ? null : El("tblLayout", At("type", "fixed")), TblOrder);
+                // a table that text wraps around floats (tblpPr); WrapAroundText = 0 puts it back in line
+                if (t.Wrap != null) Put(pr, "tblpPr", t.Wrap == 0 ? null : pr.Element(W + "tblpPr") ?? El("tblpPr", At("vertAnchor", "text"), At("tblpY", 1)), TblOrder);
                 var x = El("tbl", pr);
                 int cols = t.Doc == d ? Math.Max(1, t.ColNumbers().Count) : 1;
                 x.Add(t.Grid != null ? new XElement(t.Grid) : El("tblGrid", Enumerable.Range(0, cols).Select(i => El("gridCol", At("w", (int)(d.LastSect.W - d.LastSect.L - d.LastSect.R) * 20 / cols)))));
@@ -503,8 +516,9 @@ namespace OfficeStubs.Word
 
             var rels = Part("word/_rels/document.xml.rels") ?? new XDocument(new XElement(PR + "Relationships"));
             rels.Root.Elements().Where(e => ((string)e.Attribute("Id")).StartsWith("rIdZv")).Remove();
-            if (!rels.Root.Elements().Any(e => (string)e.Attribute("Type") == RelType + "styles"))
-                rels.Root.Add(new XElement(PR + "Relationship", new XAttribute("Id", "rIdZvStyles"), new XAttribute("Type", RelType + "styles"), new XAttribute("Target", "styles.xml")));
+            foreach (var part in new[] { "styles", "settings" })
+                if (!rels.Root.Elements().Any(e => (string)e.Attribute("Type") == RelType + part))
+                    rels.Root.Add(new XElement(PR + "Relationship", new XAttribute("Id", "rIdZv" + part), new XAttribute("Type", RelType + part), new XAttribute("Target", part + ".xml")));
             var media = new Dictionary<string, byte[]>();
             for (int i = 0; i < w.Pics.Count; i++)
             {
@@ -524,6 +538,11 @@ namespace OfficeStubs.Word
             styles.Root.Elements(W + "style").Remove();
             styles.Root.Add(d.StyleDefs.Select(s => s.Xml));
 
+            var settings = Part("word/settings.xml") ?? new XDocument(new XElement(W + "settings", new XAttribute(XNamespace.Xmlns + "w", W.NamespaceName)));
+            bool locked = d.ProtectionType != WdProtectionType.wdNoProtection || d.EnforceStyle;
+            Put(settings.Root, "documentProtection", locked ? El("documentProtection", d.ProtectionType == WdProtectionType.wdNoProtection ? null : At("edit", Edits[(int)d.ProtectionType]),
+                d.EnforceStyle ? At("formatting", 1) : null, At("enforcement", 1)) : null, SettingsOrder);
+
             var ct = Part("[Content_Types].xml") ?? new XDocument(new XElement(CT + "Types",
                 new XElement(CT + "Default", new XAttribute("Extension", "rels"), new XAttribute("ContentType", "application/vnd.openxmlformats-package.relationships+xml")),
                 new XElement(CT + "Default", new XAttribute("Extension", "xml"), new XAttribute("ContentType", "application/xml"))));
@@ -534,6 +553,7 @@ namespace OfficeStubs.Word
             }
             Override("/word/document.xml", MainType + (path.EndsWith(".dotx", StringComparison.OrdinalIgnoreCase) ? "template.main+xml" : "document.main+xml"));
             Override("/word/styles.xml", MainType + "styles+xml");
+            Override("/word/settings.xml", MainType + "settings+xml");
             foreach (var ext in w.Pics.Select(p => p.Ext).Distinct())
                 if (!ct.Root.Elements(CT + "Default").Any(e => string.Equals((string)e.Attribute("Extension"), ext, StringComparison.OrdinalIgnoreCase)))
                     ct.Root.Add(new XElement(CT + "Default", new XAttribute("Extension", ext), new XAttribute("ContentType", "image/" + (ext == "jpg" ? "jpeg" : ext == "emf" || ext == "wmf" ? "x-" + ext : ext))));
@@ -546,6 +566,7 @@ namespace OfficeStubs.Word
             Xml("word/document.xml", new XDocument(root));
             Xml("word/_rels/document.xml.rels", rels);
             Xml("word/styles.xml", styles);
+            Xml("word/settings.xml", settings);
             var outMs = new MemoryStream();
             using (var zip = new ZipArchive(outMs, ZipArchiveMode.Create, true))
             {
