@@ -369,8 +369,10 @@ namespace Host
                 if (!paneViews.TryGetValue(pane, out var view))
                 {
                     if (!show) continue;
-                    // sized to the pane first, so that the control lays out in the pane's size
+                    // The control lays out in the pane's size: the panel is sized first, and the control's handles are
+                    // made before it is docked (Mono gives a multiline text box back its designed height when its handle is made).
                     view = new Panel { Dock = DockStyle.Right, Width = pane.Width, Height = paneArea.Height };
+                    pane.Control.CreateControl();
                     pane.Control.Dock = DockStyle.Fill;
                     view.Controls.Add(pane.Control);
                     view.Controls.Add(new Label { Text = pane.Title, Dock = DockStyle.Top, BackColor = SystemColors.ControlDark, ForeColor = Color.White });
