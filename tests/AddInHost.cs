@@ -101,6 +101,15 @@ namespace ZenteVan.Tests
             return doc;
         }
 
+        /// <summary>Saves the active document with Save As under path and opens a copy of the file.</summary>
+        public static Word.Document SaveAndReopen(string path)
+        {
+            string copy = path.Replace(".docx", "-copy.docx");
+            Doc.SaveAs2(path);
+            File.Copy(path, copy, true);
+            return App.Documents.Open(copy);
+        }
+
         /// <summary>Selects Start..End of the active document.</summary>
         public static void Select(int start, int end) => App.Selection.SetRange(start, end);
 

@@ -34,15 +34,6 @@ namespace ZenteVan.Tests
             return doc;
         }
 
-        /// <summary>Saves the active document under the name and opens a copy of the file.</summary>
-        static Document SavedAndReopened(string name)
-        {
-            string path = Path.Combine(Dir, name), copy = Path.Combine(Dir, "重开-" + name);
-            Doc.SaveAs2(path);
-            File.Copy(path, copy, true);
-            return App.Documents.Open(copy);
-        }
-
         static void Field(string text, string code)
         {
             int i = Doc.Content.Text.IndexOf(text);
@@ -82,12 +73,12 @@ namespace ZenteVan.Tests
             Assert.True(Doc.EnforceStyle);
             Assert.Equal("123", Doc.ProtectPassword);
             Assert.Equal(WdProtectionType.wdNoProtection, Doc.ProtectionType);
-            Document reopened = SavedAndReopened("格式保护.docx");
+            Document reopened = SaveAndReopen(Path.Combine(Dir, "格式保护.docx"));
             Assert.True(reopened.EnforceStyle);
             Assert.Equal(WdProtectionType.wdNoProtection, reopened.ProtectionType);
             Click(Ribbon.toggleButton1);
             Assert.False(Doc.EnforceStyle);
-            Assert.False(SavedAndReopened("解除保护.docx").EnforceStyle);
+            Assert.False(SaveAndReopen(Path.Combine(Dir, "解除保护.docx")).EnforceStyle);
             Assert.Equal(new[] { "切换到【格式保护】状态，请继续您的工作！", "切换到【解除保护】，请务必谨慎编辑，及时切换到【格式保护】状态！" }, Dialogs.Texts);
         }
 

@@ -58,14 +58,7 @@ namespace ZenteVan.Tests
         static void Caret(Word.Range r) => Select(r.Start + 1, r.Start + 1);
         static int Count(string part) => Dialogs.Texts.Count(t => t == part);
 
-        /// <summary>Saves the document with Save As and opens a copy of the file.</summary>
-        static Word.Document Reopened()
-        {
-            string path = Path.Combine(Path.GetTempPath(), "zv-tables-pictures.docx"), copy = path.Replace(".docx", "-copy.docx");
-            Doc.SaveAs2(path);
-            File.Copy(path, copy, true);
-            return App.Documents.Open(copy);
-        }
+        static Word.Document Reopened() => SaveAndReopen(Path.Combine(Path.GetTempPath(), "zv-tables-pictures.docx"));
 
         [Fact]
         public void TableTextButtonsStyleTheSelectedTablesAndFitThemToTheWindow()
