@@ -1,6 +1,6 @@
 // The host example's window: it stands in for Word around the add-in. It shows the ribbon tab(s) of
 // Ribbon1 (groups of buttons following Label/Enabled/Visible/Checked), the active document as text whose
-// selection is Word's Selection, the visible custom task panes, a status line, File → Open / New /
+// selection is Word's Selection, the visible custom task panes (each with a close button), a status line, File → Open / New /
 // Save As, and a grid window for each workbook of a visible Excel stand-in.
 using System;
 using System.Collections.Generic;
@@ -375,7 +375,12 @@ namespace Host
                     pane.Control.CreateControl();
                     pane.Control.Dock = DockStyle.Fill;
                     view.Controls.Add(pane.Control);
-                    view.Controls.Add(new Label { Text = pane.Title, Dock = DockStyle.Top, BackColor = SystemColors.ControlDark, ForeColor = Color.White });
+                    // The title bar's × hides the pane as Word's does: Visible goes false and VisibleChanged is raised.
+                    var title = new Label { Text = pane.Title, Dock = DockStyle.Top, BackColor = SystemColors.ControlDark, ForeColor = Color.White };
+                    var close = new Button { Text = "×", Dock = DockStyle.Right, Width = 24, FlatStyle = FlatStyle.Flat, ForeColor = Color.White };
+                    close.Click += (s, e) => RunWord(() => pane.Visible = false);
+                    title.Controls.Add(close);
+                    view.Controls.Add(title);
                     paneArea.Controls.Add(view);
                     paneViews[pane] = view;
                 }
