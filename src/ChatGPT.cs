@@ -43,8 +43,8 @@ namespace ZenteVan
                 Debug.WriteLine("-----------------------------------------------------------" + requestData);
                 string requestBody = JsonSerializer.Serialize(requestData);
 
-                // A new HttpClient is created per call and never disposed.
-                HttpClient client = new HttpClient();
+                // A new HttpClient is created per call and disposed when the method ends.
+                using HttpClient client = new HttpClient();
 
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Content = new StringContent(requestBody);
@@ -121,7 +121,7 @@ namespace ZenteVan
 
                 Debug.WriteLine("-----------------------------------------------------------");
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Content = new StringContent(requestBody);
@@ -194,7 +194,7 @@ namespace ZenteVan
 
                 Debug.WriteLine("-----------------------------------------------------------");
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Content = new StringContent(requestBody);
@@ -207,9 +207,8 @@ namespace ZenteVan
 
                 JObject jsondataResult = JObject.Parse(responseBody);
                 string code = jsondataResult["code"].ToString();
-                // Read before the code check, so a missing "data" key throws even when the backend
-                // reports an error.
-                string data = jsondataResult["data"].ToString();
+                // Read before the code check; an error reply may carry no "data", which gives null.
+                string data = jsondataResult["data"]?.ToString();
                 string msg = jsondataResult["msg"].ToString();
                 if (code == "0")
                 {
@@ -257,7 +256,7 @@ namespace ZenteVan
 
                 Debug.WriteLine("-----------------------------------------------------------");
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Content = new StringContent(requestBody);
@@ -270,7 +269,7 @@ namespace ZenteVan
 
                 JObject jsondataResult = JObject.Parse(responseBody);
                 string code = jsondataResult["code"].ToString();
-                string data = jsondataResult["data"].ToString();
+                string data = jsondataResult["data"]?.ToString();
                 string msg = jsondataResult["msg"].ToString();
                 if (code == "0")
                 {
@@ -307,7 +306,7 @@ namespace ZenteVan
                 string requestBody = JsonSerializer.Serialize(requestData);
                 Debug.WriteLine("-----------------------------------------------------------");
 
-                HttpClient client = new HttpClient();
+                using HttpClient client = new HttpClient();
 
                 HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Content = new StringContent(requestBody);

@@ -271,12 +271,15 @@ namespace ZenteVan
                 };
                 foreach (var item in keys)
                 {
-                    RegistryKey wpsKey = softUser.CreateSubKey(item.Value);
-                    var softUserKey = softUser.OpenSubKey(item.Key, true);
-                    var names = softUserKey.GetSubKeyNames();
-                    foreach (var nameItem in names)
+                    using (RegistryKey wpsKey = softUser.CreateSubKey(item.Value))
+                    using (var softUserKey = softUser.OpenSubKey(item.Key, true))
                     {
-                        wpsKey.SetValue(nameItem, nameItem, RegistryValueKind.String);
+                        if (softUserKey == null) continue;
+                        var names = softUserKey.GetSubKeyNames();
+                        foreach (var nameItem in names)
+                        {
+                            wpsKey.SetValue(nameItem, nameItem, RegistryValueKind.String);
+                        }
                     }
                 }
             }
@@ -289,11 +292,6 @@ namespace ZenteVan
         public static void OpenUrl(string loginUrl, string username, string password, string forwordUrl)
         {
             //打开需要验证的页面
-            loginUrl = "http://203.0.113.10:8808/sys/";
-            username = "demo";
-            password = "<password>";
-            forwordUrl = "http://203.0.113.10:8808/sys#/system/auth/user/list";
-
             CookieContainer container = new CookieContainer();
 
             //1.先向loginurl发送请求信息
@@ -301,7 +299,7 @@ namespace ZenteVan
             request.Method = "POST"; //表示请求
             request.ContentType = "application/x-www-form-urlencoded";//用来编码头部信息
             request.CookieContainer = container;
-            string postData = "username=" + username + "&password=" + password + "&verifyCode=v6b4";//提交数据
+            string postData = "username=" + System.Web.HttpUtility.UrlEncode(username) + "&password=" + System.Web.HttpUtility.UrlEncode(password) + "&verifyCode=v6b4";//提交数据
             byte[] btBodys = Encoding.UTF8.GetBytes(postData);
             request.ContentLength = btBodys.Length;
             using (Stream stream = request.GetRequestStream())
@@ -311,6 +309,7 @@ namespace ZenteVan
             }
             //接受服务器反馈
             HttpWebResponse res = (HttpWebResponse)request.GetResponse();
+            res.Close();
 
             //2.然后访问forwordurl，取得信息
             HttpWebRequest forwordRequest = (HttpWebRequest)HttpWebRequest.Create(forwordUrl);
@@ -327,7 +326,7 @@ namespace ZenteVan
                 File.WriteAllText(tempFilePath, html);
 
                 // 使用默认浏览器打开页面
-                System.Diagnostics.Process.Start("http://203.0.113.10:8808/sys#/system/auth/user/list");
+                System.Diagnostics.Process.Start(tempFilePath);
 
             }
         }
@@ -457,7 +456,7 @@ namespace ZenteVan
                     string strToken = jsondata["data"]["token"].ToString();
 
                     string regPath = BaseInfor.reg_path;
-                    RegistryKey key64 = RegistryUtil.CreateRegistryLocalMachine64Key(regPath);
+                    RegistryKey key64 = RegistryUtil.CreateRegistryCurrentUserKey(regPath);
 
                     RegistryUtil.WriteRegistryValue(key64, "token", strToken);
                     BaseInfor.user_login_token = strToken;
@@ -531,7 +530,7 @@ namespace ZenteVan
         public static string Get(string token, string url, Dictionary<string, string> dic)
         {
             string str_Result = "";
-            string paraUrlCoded = string.Join("&", dic.Keys.Select(key => key + "=" + dic[key]));
+            string paraUrlCoded = string.Join("&", dic.Keys.Select(key => key + "=" + System.Web.HttpUtility.UrlEncode(dic[key])));
             try
             {
                 var request = new RestRequest
@@ -904,7 +903,7 @@ namespace ZenteVan
         /// <returns></returns>
         public static bool IsHandset(string str_handset)
         {
-            return Regex.IsMatch(str_handset, @"^[1]+[3,5]+\d{9}");
+            return Regex.IsMatch(str_handset, @"^1[3-9]\d{9}$");
         }
         /// <summary>
         /// 是否为身份证号
@@ -942,7 +941,7 @@ namespace ZenteVan
         {
             str_telephone = str_telephone.Replace("-", "");
             System.Diagnostics.Debug.Print(str_telephone);
-            return Regex.IsMatch(str_telephone, @"^(13[0-9]|14[5|7]|15[0|1|2|3|4|5|6|7|8|9]|18[0|1|2|3|5|6|7|8|9])\d{8}$");
+            return Regex.IsMatch(str_telephone, @"^1[3-9]\d{9}$");
         }
         /// <summary>
         /// 是否首次注册
@@ -1002,7 +1001,7 @@ namespace ZenteVan
         string CheckPhoneNumber(string phoneNumber)
         {
             string result = string.Empty;
-            if (System.Text.RegularExpressions.Regex.IsMatch(phoneNumber, @"^(?:(?=.*[0-9].*)(?=.*[A-Za-z].*)(?=.*[^0-9A-Za-z].*)).{3,}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(phoneNumber, @"^(?:(?=.*[0-9].*)(?=.*[A-Za-z].*)(?=.*[^0-9A-Za-z].*)).{3,}"))
             {
                 result = "密码需满足数字、字母、符号组成！";
                 return result;

@@ -52,9 +52,10 @@ namespace ZenteVan
         internal static string GetRegistryValue(string name, string reg_path)
         {
             // Always reads the 64-bit view of the current user hive; OpenKey returns null if the
-            // path does not exist, and then null is returned.
-            var key = RegistryUtil.OpenCurrentUser64Key().OpenKey(reg_path);
-            return key?.ReadRegistryValue(name);
+            // path does not exist, and then null is returned. Both keys are closed after the read.
+            using (var baseKey = RegistryUtil.OpenCurrentUser64Key())
+            using (var key = baseKey.OpenKey(reg_path))
+                return key?.ReadRegistryValue(name);
         }
 
         /// <summary>
@@ -67,8 +68,8 @@ namespace ZenteVan
         {
             // Writes through the default view of the current user hive, while the read above uses
             // the 64-bit view, so a 32-bit process may write where the read does not look.
-            var key = RegistryUtil.CreateRegistryCurrentUserKey(reg_path);
-            key?.WriteRegistryValue(name, value);
+            using (var key = RegistryUtil.CreateRegistryCurrentUserKey(reg_path))
+                key?.WriteRegistryValue(name, value);
         }
 
         #region 创建注册表键

@@ -36,7 +36,17 @@ namespace ZenteVan
 
             var resp = cli.Execute(request);
 
-            JObject jObj = JObject.Parse(resp.Content);
+            JObject jObj;
+            try
+            {
+                jObj = JObject.Parse(resp.Content);
+            }
+            catch (Exception ex)
+            {
+                //' 网络不通或返回的不是JSON：发送失败
+                Debug.WriteLine(ex.Message);
+                return new Dictionary<string, object>();
+            }
 
             Dictionary<string, object> dic_sms_code = new Dictionary<string, object>();
 

@@ -213,6 +213,12 @@ namespace ZenteVan
         {
             // 后台工作线程完成任务，可以执行一些清理操作
             Log.Debug("backgroundWorker_RunWorkerCompleted");
+            // 启动流程中的异常：记录并提示
+            if (e.Error != null)
+            {
+                Log.Error(e.Error, "启动流程出错");
+                MessageBox.Show("启动流程出错：" + e.Error.Message, "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -704,9 +710,18 @@ namespace ZenteVan
             request.AddParameter("productName", productName);
 
             RestResponse response = restClient123.Execute(request);
-            // The body is parsed before the success check, so an error response must still be JSON
-            // carrying code and message.
-            JObject jsonObj = JObject.Parse(response.Content);
+            // No reply, or an empty or non-JSON body (an error page), returns null; an error reply
+            // in JSON is logged with its code and message below.
+            JObject jsonObj;
+            try
+            {
+                jsonObj = JObject.Parse(response.Content);
+            }
+            catch (Exception ex)
+            {
+                Debug.WriteLine(ex.Message);
+                return null;
+            }
             if (response.IsSuccessful)
             {
                 int code = (int)jsonObj["code"];

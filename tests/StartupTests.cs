@@ -75,6 +75,25 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void AnErrorInTheWorkerOrAServerThatStopsAnsweringIsReported()
+        {
+            // a user name shorter than 4 characters makes the sign-in label's Substring throw in the worker
+            Start(user: "abc", seed: s => s.Users.Add(new JObject { ["id"] = 3, ["userName"] = "abc", ["password"] = Password, ["mobile"] = "abc", ["status"] = 1 }));
+            Assert.True(Dialogs.WaitFor("启动流程出错"));
+            Assert.False(Ribbon.button45.Enabled);
+
+            Server.Stop();
+            Assert.Null(ThisAddIn.GetSysProductVersionClassList(BaseInfor.product_name));
+        }
+
+        [Fact]
+        public void ASignInReplyKeepsItsTokenWhereTheNextStartReadsIt()
+        {
+            CommonTools.ExplainJson(JObject.Parse("{\"code\":0,\"message\":\"登录成功\",\"data\":{\"token\":\"t-1\"}}"));
+            Assert.Equal("t-1", RegistryUtil.GetRegistryValue("token", BaseInfor.reg_path));
+        }
+
+        [Fact]
         public void ADisabledVersionStops()
         {
             Start(seed: s => s.Versions.Single(v => (string)v["productVersion"] == "1.0.0")["isEnabled"] = "0");

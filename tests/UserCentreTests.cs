@@ -15,7 +15,7 @@ namespace ZenteVan.Tests
     /// <summary>The user centre: registration, sign-in, password reset, feedback, referral, upgrade and scheme downloads.</summary>
     public class UserCentreTests
     {
-        const string NewPhone = "13900001111";
+        const string NewPhone = "17900001111";   // a 17x number, as valid as a 13x one
         static Exception failure;
 
         /// <summary>Hands each form that opens to drive (on a pool thread), then closes it if still open.</summary>
@@ -84,7 +84,7 @@ namespace ZenteVan.Tests
             Assert.Equal(NewPhone, Saved("username"));
             Assert.Equal("newpass1", AesEncryptDecrypt.Decrypt(Saved("password")));
             Assert.Equal(ThisAddIn.userLoginRes.Token, Saved("token"));
-            Assert.Equal("139****1111", Ribbon.button34.Label);
+            Assert.Equal("179****1111", Ribbon.button34.Label);
             Assert.True(Ribbon.button45.Enabled && Ribbon.button37.Enabled);
             Assert.Equal("方案集[2]", Ribbon.button37.Label);
         }
@@ -119,10 +119,13 @@ namespace ZenteVan.Tests
                 Set(f, "textBoxCode", LastSms);
                 Tick(f, true);
                 Press(f, "buttonRegister");
+                Server.Stop();
+                Press(f, "buttonSendCode");
             });
             Click(Ribbon.button32);
             Assert.Null(failure);
-            Assert.Equal(new[] { "请输入正确的手机号码！", "验证码错误！", "两次输入的密码不一致！", "密码长度需要等于8！", "请阅读并勾选用户协议！", "该手机号已注册，请直接登录！" }, Dialogs.Texts);
+            Assert.Equal(new[] { "请输入正确的手机号码！", "验证码错误！", "两次输入的密码不一致！", "密码长度需要等于8！", "请阅读并勾选用户协议！", "该手机号已注册，请直接登录！",
+                "验证码发送失败，请稍后再试！" }, Dialogs.Texts);
             Assert.Equal(2, Server.SmsSent.Count);
             Assert.Equal(2, Server.Users.Count);
         }
