@@ -57,6 +57,8 @@ namespace ZenteVan.Tests
                 {
                     if (seen.Contains(f) || !f.IsHandleCreated || !f.Visible) continue;
                     seen.Add(f);
+                    // Mono would finalize it at unload after its owner's fonts, which throws on the finalizer thread.
+                    GC.SuppressFinalize(f);
                     if (textField.DeclaringType.IsInstanceOfType(f))
                     {
                         lock (Messages) Messages.Add((string)textField.GetValue(f));

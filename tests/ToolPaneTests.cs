@@ -136,6 +136,23 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void AnExcelImportThatCannotOpenTheWorkbookIsReportedAndWordGoesOn()
+        {
+            Start();
+            // Listing the sheets and importing one both fail on their STA threads (no Excel by CLSID here): each reports once, neither throws there.
+            string xlsx = Path.Combine(Path.GetTempPath(), "import.xlsx");
+            File.WriteAllBytes(xlsx, new byte[0]);
+            Dialogs.OnForm = f => f.Invoke((Action)(() =>
+            {
+                Find<TextBox>(f, "textBoxFile").Text = xlsx;
+                Find<CheckedListBox>(f, "checkedListBoxSheets").Items.Add("Sheet1", true);
+                Find<Button>(f, "buttonImport").PerformClick();
+            }));
+            Click(Ribbon.button58);
+            Assert.Equal(2, Dialogs.Texts.Length);
+        }
+
+        [Fact]
         public void RibbonInfoWritesEveryControlOfTheTabToANewSheet()
         {
             Start();

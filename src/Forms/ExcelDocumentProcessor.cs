@@ -21,11 +21,12 @@ namespace ZenteVan.Forms
             // runs on a dedicated STA thread and the caller blocks on Join.
             Thread thread = new Thread(() =>
             {
+                Excel.Application application = null;
                 try
                 {
                     //Works only on Sta thread
                     //Open the workbook
-                    Excel.Application application = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(ExcelApplicationClsid));
+                    application = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(ExcelApplicationClsid));
 
                     Excel.Workbook workbook = application.Workbooks.Open(excelFile);
                     // Names come in workbook order and include every worksheet, hidden ones too.
@@ -35,10 +36,10 @@ namespace ZenteVan.Forms
                 }
                 catch (Exception ex)
                 {
+                    // The hidden Excel is quit with its workbook; the message box is the only report
+                    // the user gets, and the caller gets the empty list.
+                    application?.Quit();
                     MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // Rethrowing on the worker thread is not caught by the caller, so the message
-                    // box is the only report the user gets.
-                    throw;
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
@@ -52,11 +53,12 @@ namespace ZenteVan.Forms
         {
             Thread thread = new Thread(() =>
             {
+                Excel.Application application = null;
                 try
                 {
                     //Works only on Sta thread
                     //Open the workbook
-                    Excel.Application application = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(ExcelApplicationClsid));
+                    application = (Excel.Application)Activator.CreateInstance(Marshal.GetTypeFromCLSID(ExcelApplicationClsid));
 
                     Excel.Workbook workbook = application.Workbooks.Open(excelFile);
                     var sheet = (Excel.Worksheet)workbook.Sheets[sheetName];
@@ -76,8 +78,8 @@ namespace ZenteVan.Forms
                 }
                 catch (Exception ex)
                 {
+                    application?.Quit();
                     MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    throw;
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
@@ -111,18 +113,26 @@ namespace ZenteVan.Forms
                         // is never shared.
                         Thread insertThread = new Thread(() =>
                         {
-                            sheet.UsedRange.Copy();
-                            Microsoft.Office.Interop.Word.Document doc = Globals.ThisAddIn.Application.ActiveDocument;
-                            Microsoft.Office.Interop.Word.Range range = Globals.ThisAddIn.Application.Selection.Range;
-                            object direction = Microsoft.Office.Interop.Word.WdCollapseDirection.wdCollapseEnd;
-                            // Collapsing to the end keeps the paste from replacing selected text
-                            // in the active document.
-                            range.Collapse(ref direction);
-                            range.Select();
-                            range.PasteExcelTable(linkToExcel, showBorders, useFormatting);
-                            // The new paragraph separates this table from the next one pasted at
-                            // the same point.
-                            range.InsertParagraphAfter();
+                            try
+                            {
+                                sheet.UsedRange.Copy();
+                                Microsoft.Office.Interop.Word.Document doc = Globals.ThisAddIn.Application.ActiveDocument;
+                                Microsoft.Office.Interop.Word.Range range = Globals.ThisAddIn.Application.Selection.Range;
+                                object direction = Microsoft.Office.Interop.Word.WdCollapseDirection.wdCollapseEnd;
+                                // Collapsing to the end keeps the paste from replacing selected text
+                                // in the active document.
+                                range.Collapse(ref direction);
+                                range.Select();
+                                range.PasteExcelTable(linkToExcel, showBorders, useFormatting);
+                                // The new paragraph separates this table from the next one pasted at
+                                // the same point.
+                                range.InsertParagraphAfter();
+                            }
+                            catch (Exception ex)
+                            {
+                                // The paste runs on its own thread, which the catch below does not cover.
+                                MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            }
                         });
 
                         insertThread.SetApartmentState(ApartmentState.STA);
@@ -133,7 +143,6 @@ namespace ZenteVan.Forms
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    throw;
                 }
             });
             thread.SetApartmentState(ApartmentState.STA);
