@@ -73,7 +73,8 @@ namespace ZenteVan
             searchButton.Text = "查找";
             searchButton.Click += (s, ev) =>
             {
-                string keyword = searchBox.Text.ToLower();
+                // The placeholder text, left when the box was never clicked, matches every release.
+                string keyword = searchBox.Text == "请输入版本号..." ? "" : searchBox.Text.ToLower();
                 // The search must keep the same three conditions as the initial list, or disabled
                 // and non-word releases would reappear; an empty keyword matches every release.
                 this.dataGridView1.DataSource = BaseInfor.sysProductVersionList.list.Where(f => f.productVersion.ToLower().Contains(keyword) && f.isEnabled.ToLower().Contains("1") && f.productName.Contains("word") && f.id > 21).ToList();
@@ -144,41 +145,41 @@ namespace ZenteVan
                 return false;
             }
 
-            JArray jsonArray = JArray.Parse(jsonString);
-            // Only the first attachment in the array is downloaded.
-            JObject jsonObject = (JObject)jsonArray[0];
-            string name = jsonObject.GetValue("name").ToString();
-            string url = jsonObject.GetValue("url").ToString();
-            string fileType = jsonObject.GetValue("fileType").ToString();
-            int fileSize = (int)jsonObject.GetValue("size");
-
-            // The url is relative and is joined to the base address with a single slash.
-            string strFileName = BaseInfor.base_uri_gfast + "/" + url;
-
-
-            WebClient client = new WebClient();
-            // 下载需要管理员token
-            BaseInfor.EnsureSuperToken();
-            string superToken = BaseInfor.super_token;
-            client.Headers.Add("Authorization", "Bearer " + superToken);
-            client.Encoding = Encoding.UTF8;
-
-            folderBrowserDialog1.Description = "请指定保存文件路径";
-            //选择保存路径时的根目录
-            folderBrowserDialog1.RootFolder = Environment.SpecialFolder.Desktop;
-            //如果没有选择文件路径或者点击取消按钮 直接返回
-            if (folderBrowserDialog1.ShowDialog() == DialogResult.Cancel)
-                return false;
-
-            //获取选择文件保存的路径
-            string strPath = folderBrowserDialog1.SelectedPath;
-            if (strPath == "")
-            {
-                MessageBox.Show("您没有指定保存目录，下载中止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                return false;
-            }
             try
             {
+                JArray jsonArray = JArray.Parse(jsonString);
+                // Only the first attachment in the array is downloaded.
+                JObject jsonObject = (JObject)jsonArray[0];
+                string name = jsonObject.GetValue("name").ToString();
+                string url = jsonObject.GetValue("url").ToString();
+                string fileType = jsonObject.GetValue("fileType").ToString();
+                int fileSize = (int)jsonObject.GetValue("size");
+
+                // The url is relative and is joined to the base address with a single slash.
+                string strFileName = BaseInfor.base_uri_gfast + "/" + url;
+
+
+                WebClient client = new WebClient();
+                // 下载需要管理员token
+                BaseInfor.EnsureSuperToken();
+                string superToken = BaseInfor.super_token;
+                client.Headers.Add("Authorization", "Bearer " + superToken);
+                client.Encoding = Encoding.UTF8;
+
+                folderBrowserDialog1.Description = "请指定保存文件路径";
+                //选择保存路径时的根目录
+                folderBrowserDialog1.RootFolder = Environment.SpecialFolder.Desktop;
+                //如果没有选择文件路径或者点击取消按钮 直接返回
+                if (folderBrowserDialog1.ShowDialog() == DialogResult.Cancel)
+                    return false;
+
+                //获取选择文件保存的路径
+                string strPath = folderBrowserDialog1.SelectedPath;
+                if (strPath == "")
+                {
+                    MessageBox.Show("您没有指定保存目录，下载中止！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return false;
+                }
                 string fileName = Path.GetFileName(name);
                 string targetPath = Path.GetFullPath(Path.Combine(strPath, fileName));
                 string targetDir = Path.GetDirectoryName(targetPath) ?? "";

@@ -293,6 +293,17 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void AnUpgradeWithoutAnAttachmentIsReportedAndNotCounted()
+        {
+            Start(seed: s => s.Versions.Single(v => (int)v["id"] == 22)["attachFiles"] = "[]");
+            OnForms(f => { if (f is FormSysProductVersion) Download(f, 0, NewFolder()); else FolderOk(f); });
+            Click(Ribbon.button35);
+            Assert.Null(failure);
+            Assert.Contains(Dialogs.Texts, t => t.StartsWith("下载失败"));
+            Assert.Equal(12, (int)Server.Versions.Single(v => (int)v["id"] == 22)["downloadCount"]);
+        }
+
+        [Fact]
         public void TheSchemeLibraryListsSchemesAndDownloadsOne()
         {
             Start();
