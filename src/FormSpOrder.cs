@@ -26,7 +26,8 @@ namespace ZenteVan
             InitializeComponent();
             var searchKey = "%%";
             string jsonString = RetriveSchemeList(searchKey);
-            schemeList = JsonConvert.DeserializeObject<SchemeList>(jsonString);
+            // An empty string (a failed request) deserializes to null, so the form opens with no rows.
+            schemeList = JsonConvert.DeserializeObject<SchemeList>(jsonString) ?? new SchemeList { list = new List<SchemeClass>() };
             // Binding generates one column per property of the list items. Every column name used
             // below must match a property exactly, or the indexer returns null.
             dataGridView1.DataSource = schemeList.list;
@@ -64,7 +65,7 @@ namespace ZenteVan
             dataGridView1.Columns["remark"].Visible = false;
             dataGridView1.Columns["status"].Visible = false;
 
-            dataGridView1.Columns["typeid"].Visible = false;
+            dataGridView1.Columns["typeId"].Visible = false;
             dataGridView1.Columns["classicId"].Visible = false;
 
             dataGridView1.Columns["updatedAt"].Visible = false;
@@ -93,23 +94,20 @@ namespace ZenteVan
         {
             var client = new RestClient(BaseInfor.base_uri_gfast);
             var request = new RestRequest("/api/v1/scheme/scheme/list ");
+            BaseInfor.EnsureSuperToken();
             request.AddHeader("Authorization", "Bearer " + BaseInfor.super_token);
             request.AddParameter("name", searchKey);
 
             var response = client.Execute(request);
-            // The body is parsed before the success check, so even an error response must carry a
-            // JSON body with "code" and "message".
-            var rlt = JObject.Parse(response.Content);
+            // Only a successful response is parsed; a failed one may have an empty or non-JSON body.
             string jsonString = string.Empty;
             if (response.IsSuccessful)
             {
-                jsonString = rlt["data"].ToString();
+                jsonString = JObject.Parse(response.Content)["data"].ToString();
             }
             else
             {
-                int code = (int)rlt["code"];
-                string message = (string)rlt["message"];
-                Debug.WriteLine("code:" + code + " message:" + message);
+                Debug.WriteLine("code:" + (int)response.StatusCode + " message:" + (response.ErrorMessage ?? response.Content));
             }
             // On failure this returns an empty string rather than throwing.
             return jsonString;
@@ -164,8 +162,8 @@ namespace ZenteVan
             // items, so this cast still applies.
             var dataBoundItem = dataGridView1.Rows[e.RowIndex].DataBoundItem as SchemeClass;
             if (dataBoundItem == null) return;
-            var frm = new FormSchemePreview();
-            frm.ShowDialog();
+            using (var frm = new FormSchemePreview(dataBoundItem))
+                frm.ShowDialog();
         }
 
         /// <summary>
@@ -175,6 +173,9 @@ namespace ZenteVan
         /// <param name="e"></param>
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A double click on the header row gives a row index of -1.
+            if (e.RowIndex < 0)
+                return;
             Rout2SchemePayPreview(e);
         }
 
@@ -195,7 +196,7 @@ namespace ZenteVan
             // The server-relative url is joined to the base address with a single '/'.
             String BASE_URI = BaseInfor.base_uri_gfast + '/' + url;
 
-            WebClient wc = new WebClient();
+            using WebClient wc = new WebClient();
             string _token = BaseInfor.super_token;
             wc.Headers.Add("Authorization", "Bearer " + _token);//设置http请求头
             wc.Encoding = System.Text.Encoding.UTF8;
@@ -293,7 +294,8 @@ namespace ZenteVan
 
         private void searchButton_Click(object sender, EventArgs e)
         {
-            var keyword = this.searchBox.Text.ToLower();
+            // The placeholder text, left when the box was never clicked, searches for everything.
+            var keyword = this.searchBox.Text == "请输入查询关键字" ? "" : this.searchBox.Text.ToLower();
             // The search filters the list loaded at construction without querying the server
             // again. Matching is case-insensitive on name only, and an empty keyword keeps every
             // row.

@@ -325,6 +325,42 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void TheSchemeOrderFormPreviewsTheChosenSchemeAndIgnoresHeaderClicks()
+        {
+            Start();
+            string[] chosen = null, shown = null;
+            OnForms(f =>
+            {
+                var grid = Get<DataGridView>(f, "dataGridView1");
+                if (f is Forms.Scheme.FormSchemePreview)
+                {
+                    f.Invoke((Action)(() => shown = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["name"].Value).ToArray()));
+                    return;
+                }
+                f.Invoke((Action)(() =>
+                {
+                    // a double click on the header row, as Windows Forms reports it (Mono's grid does not)
+                    typeof(FormSpOrder).GetMethod("dataGridView1_CellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { grid, new DataGridViewCellEventArgs(0, -1) });
+                    chosen = new[] { (string)grid.Rows[1].Cells["name"].Value };
+                }));
+                Download(f, 1, NewFolder());
+            });
+            using (var form = new FormSpOrder()) form.ShowDialog();
+            Assert.Null(failure);
+            Assert.Equal(chosen, shown);
+        }
+
+        [Fact]
+        public void TheSchemeOrderFormOpensEmptyWhenTheListIsRefusedOrUnreachable()
+        {
+            Start();
+            BaseInfor.super_token = "expired";
+            using (var refused = new FormSpOrder()) Assert.Empty(Get<SchemeList>(refused, "schemeList").list);
+            Server.Stop();
+            using (var unreachable = new FormSpOrder()) Assert.Empty(Get<SchemeList>(unreachable, "schemeList").list);
+        }
+
+        [Fact]
         public void TheSchemeLibrarySaysSoWhenThereAreNoSchemes()
         {
             Start(seed: s => s.Schemes.Clear());

@@ -9,14 +9,17 @@ using Newtonsoft.Json;
 namespace ZenteVan.Forms.Scheme
 {
     /// <summary>
-    /// 方案库：列出启动时取得的方案（名称、作者、概述、价格、预览文件），下载所选方案的附件。
+    /// 方案库：列出启动时取得的方案（名称、作者、概述、价格、预览文件），下载所选方案的附件；
+    /// 给定方案时（方案订购界面的预览/下载）只列出该方案。
     /// </summary>
     public partial class FormSchemePreview : Form
     {
-        public FormSchemePreview()
+        private readonly List<SchemeClass> schemes;
+
+        public FormSchemePreview(SchemeClass scheme = null)
         {
             InitializeComponent();
-            List<SchemeClass> schemes = ThisAddIn.schemeList?.list ?? new List<SchemeClass>();
+            schemes = scheme != null ? new List<SchemeClass> { scheme } : ThisAddIn.schemeList?.list ?? new List<SchemeClass>();
             dataGridView1.DataSource = schemes.Select(s => new { s.id, s.name, s.author, s.summary, s.newPrice, s.oldPrice, previewFiles = string.Join("，", Files(s.previewFiles).Select(f => f.name)) }).ToList();
         }
 
@@ -52,7 +55,7 @@ namespace ZenteVan.Forms.Scheme
             if (e.RowIndex < 0 || e.ColumnIndex < 0 || dataGridView1.Columns[e.ColumnIndex].Name != "Download")
                 return;
             int id = (int)dataGridView1.Rows[e.RowIndex].Cells["id"].Value;
-            SchemeClass scheme = ThisAddIn.schemeList.list.First(s => s.id == id);
+            SchemeClass scheme = schemes.First(s => s.id == id);
             UpFile file = Files(scheme.attachFiles).FirstOrDefault();
             if (file == null)
             {
