@@ -55,7 +55,7 @@ namespace ZenteVan.Forms.FormDeleteRows
             int paraNum = wordSelection.Paragraphs.Count;
 
             // Word collections are 1-based.
-            for (int i = 1; i < paraNum; i++)
+            for (int i = 1; i <= paraNum; i++)
             {
                 // Cancellation is checked once per paragraph; setting e.Cancel marks the run as
                 // cancelled for RunWorkerCompleted.
@@ -78,7 +78,8 @@ namespace ZenteVan.Forms.FormDeleteRows
                     cleanedNum += paraRange.Text.Count(c => c == ' ');
                     if (paraRange.Characters != null)
                     {
-                        foreach (Word.Range character in paraRange.Characters)
+                        // From the last character back, so a deletion shifts none still to be visited.
+                        foreach (Word.Range character in paraRange.Characters.Cast<Word.Range>().Reverse())
                         {
                             if (character.Text == " ")
                             {
@@ -132,7 +133,7 @@ namespace ZenteVan.Forms.FormDeleteRows
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             
-            label2.Content = "任务执行完毕!";
+            label2.Content = e.Error != null ? "任务执行失败：" + e.Error.Message : e.Cancelled ? "任务已取消!" : "任务执行完毕!";
         }
 
         /// <summary>
