@@ -1353,7 +1353,6 @@ namespace ZenteVan
                     {
                         // 处理异常
                         MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        throw;
                     }
 
                 }));
