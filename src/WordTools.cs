@@ -1281,7 +1281,7 @@ namespace ZenteVan
             string docFileName = System.IO.Path.Combine(dir1, "Resources", "dotx", word_file_name);
             // _doc is replaced by the result of Documents.Add; a failure in Add makes the method
             // return null.
-            Word.Document _doc = new Word.Document();
+            Word.Document _doc = null;
 
             //打开文件检查Word文档操作
             try
@@ -1297,14 +1297,10 @@ namespace ZenteVan
             }
             catch (COMException ce)
             {
-                // 0x800A1520 is tested on the unsigned error code. In this branch the add-in's own
-                // Word application is closed and released, so the host instance cannot be used
-                // afterwards.
+                // 0x800A1520 (the file is in use) is tested on the unsigned error code. The user's
+                // Word and its open documents are left as they are.
                 if ((uint)ce.ErrorCode == 0x800A1520)
                 {
-                    _doc.Close();
-                    _app.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_app);
                     MessageBox.Show("文件被占用，请关闭所有相关程序并重试！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (ce.HResult == -2146233088)
@@ -1796,7 +1792,7 @@ namespace ZenteVan
             Word.Application _app = Globals.ThisAddIn.Application;
             string doc_file_name = System.IO.Path.Combine(dir1, "Resources", "docx", word_file_name);
 
-            Word.Document _doc = new Word.Document();
+            Word.Document _doc = null;
             //打开文件检查Word文档操作
             try
             {
@@ -1807,9 +1803,6 @@ namespace ZenteVan
             {
                 if ((uint)ce.ErrorCode == 0x800A1520)
                 {
-                    _doc.Close();
-                    _app.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_app);
                     MessageBox.Show("文件被占用，请关闭所有相关程序并重试！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (ce.HResult == -2146233088)

@@ -63,6 +63,13 @@ namespace ZenteVan.Tests
 
             Assert.Null(WordTools.LoadDotx("没有这个模板.dotx"));
             Assert.True(Dialogs.WaitFor("找不到您的文件"));
+
+            // a template in use is reported; the user's Word and its documents stay open
+            using (new FileStream(BlankTemplate, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.Null(WordTools.LoadDotx("GARDEBEX标准空模板.dotx"));
+            Assert.True(Dialogs.WaitFor("文件被占用"));
+            Assert.False(App.HasQuit);
+            Assert.Equal(3, App.Documents.Count);
         }
 
         [Fact]

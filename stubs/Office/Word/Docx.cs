@@ -47,7 +47,13 @@ namespace OfficeStubs.Word
         // ---------------- reading ----------------
         public static void Read(Document d, string path)
         {
-            var bytes = File.ReadAllBytes(path);
+            byte[] bytes;
+            // a file another program holds open (a sharing violation) gets Word's "file in use" error
+            try { bytes = File.ReadAllBytes(path); }
+            catch (IOException e) when (!(e is FileNotFoundException || e is DirectoryNotFoundException))
+            {
+                throw new System.Runtime.InteropServices.COMException("文件正在使用中，Word 无法打开。" + path, unchecked((int)0x800A1520));
+            }
             try { new Reader(d, bytes).Run(); }
             catch (Exception e) when (e is InvalidDataException || e is System.Xml.XmlException || e is NullReferenceException)
             {
