@@ -389,8 +389,8 @@ namespace ZenteVan
         }
         /// <summary>
         /// Replaces every double paragraph mark with one, then calls itself again while "\r\r"
-        /// still occurs, since a run of three or more marks needs several passes. Marks inside
-        /// tables or protected content that Replace cannot merge would keep the recursion going.
+        /// still occurs, since a run of three or more marks needs several passes. A pass that
+        /// changes nothing (marks in tables or protected content that Replace cannot merge) ends it.
         /// </summary>
         public static void ClearTwoParagraphBreaks(Word.Range myRange)
         {
@@ -408,12 +408,13 @@ namespace ZenteVan
             myRange.Find.MatchAllWordForms = false;
             object objReplace = Word.WdReplace.wdReplaceAll;
             object objMatissing = Type.Missing;
+            string textBefore = myRange.Text;
             myRange.Find.Execute(ref objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
                 objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
                 ref objReplace, objMatissing, objMatissing, objMatissing, objMatissing);
 
-            //递归判断是否清理完成：判断文档是否包含至少两个连续换行，开始下一轮替换
-            if (IsSelectionContainsTwoParagraphBreaks(myRange)) ClearTwoParagraphBreaks(myRange);
+            //递归判断是否清理完成：本轮有替换且文档仍包含至少两个连续换行，开始下一轮替换
+            if (myRange.Text != textBefore && IsSelectionContainsTwoParagraphBreaks(myRange)) ClearTwoParagraphBreaks(myRange);
         }
 
         public static void ClipboardAppend(string delimiter)

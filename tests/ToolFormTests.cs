@@ -63,6 +63,19 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void SystemBlankLineCleaningStopsWhenTheMarksLeftCannotBeMerged()
+        {
+            Start();
+            Text("一\r\r\r二\r\r结束\r");
+            Doc.Tables.Add(Doc.Paragraphs[5].Range, 1, 1).Cell(1, 1).Range.InsertBefore("甲\r");
+            SelectAll();
+            Dialogs.OnForm = f => { };
+            Click(Ribbon.button62);
+            Assert.Equal("一\r二\r甲\r\r\a结束\r", Doc.Content.Text);
+            Assert.Contains(Dialogs.Texts, t => t.Contains("空行清理完成"));
+        }
+
+        [Fact]
         public void WithNoSelectionAndNoToTheWholeDocumentNothingIsTouched()
         {
             Start();
