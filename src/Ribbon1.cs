@@ -1694,6 +1694,7 @@ namespace ZenteVan
             // 生成保存路径
             int textLength = Math.Min(selectionRange.Paragraphs.First.Range.Text.Trim().Length, 10); // 最多提取 10 个字符
             string firstLines = new string(selectionRange.Paragraphs.First.Range.Text.Trim().Take(textLength).ToArray());
+            firstLines = string.Concat(firstLines.Split(Path.GetInvalidFileNameChars())); // 去掉文件名中不允许的字符（如 /、换行）
             string saveFileTitle = firstLines + "-v0.1." + DateTime.Now.ToString("yyyyMMddHHmm") + ".docx";
             // The excerpt file is written under Resources\cache below the add-in's base folder.
             string appPath = AppDomain.CurrentDomain.BaseDirectory;
@@ -1745,6 +1746,7 @@ namespace ZenteVan
                 // that save-and-upgrade expects.
                 int textLength = Math.Min(selectionRange.Paragraphs.First.Range.Text.Trim().Length, 10); // 最多提取 10 个字符
                 string firstLines = new string(selectionRange.Paragraphs.First.Range.Text.Trim().Take(textLength).ToArray());
+                firstLines = string.Concat(firstLines.Split(Path.GetInvalidFileNameChars())); // 去掉文件名中不允许的字符（如 /、换行）
                 string saveFileTitle = firstLines + "-v0.1." + DateTime.Now.ToString("yyyyMMddHHmm") + ".docx";
                 string appPath = AppDomain.CurrentDomain.BaseDirectory; // 当前应用程序的路径
                 // The file is saved under Resources\cache below the add-in's base folder, not next
@@ -1796,6 +1798,7 @@ namespace ZenteVan
 
             int textLength = Math.Min(selectionRange.Paragraphs.First.Range.Text.Trim().Length, 10); // 最多提取 10 个字符
             string firstLines = new string(selectionRange.Paragraphs.First.Range.Text.Trim().Take(textLength).ToArray());
+            firstLines = string.Concat(firstLines.Split(Path.GetInvalidFileNameChars())); // 去掉文件名中不允许的字符（如 /、换行）
             string saveFileTitle = firstLines + "-v0.1." + DateTime.Now.ToString("yyyyMMddHHmm") + ".docx";
             string appPath = AppDomain.CurrentDomain.BaseDirectory; // 当前应用程序的路径
             string fileFullName = Path.Combine(appPath, "Resources", "cache", saveFileTitle); // 保存文件的路径

@@ -334,6 +334,18 @@ namespace ZenteVan.Tests
             File.Delete(Doc.FullName);
         }
 
+        [Fact]
+        public void CutAndShareLeavesOutCharactersAFileNameCannotHold()
+        {
+            Start();
+            Document source = Text("输入/输出说明\r正文\r");
+            SelectAll();
+            Click(Ribbon.button57);
+            Wait(() => Doc != source && Doc.Path != "");
+            Assert.Matches(@"^输入输出说明-v0\.1\.20\d{10}\.docx$", Doc.Name);
+            File.Delete(Doc.FullName);
+        }
+
         static string[] Drop()
         {
             string[] drop = null;
