@@ -1397,8 +1397,9 @@ namespace ZenteVan
                 myRange.Select();
                 Paragraph paragraph = myRange.Paragraphs[1];
                 object missing = System.Type.Missing;
-                // Moves the selection to the paragraph just before the start of the range.
-                paragraph.Previous(ref missing).Range.Select();
+                // Moves the selection to the paragraph just before the start of the range; in the
+                // first paragraph there is none and the selection stays on the range.
+                paragraph.Previous(ref missing)?.Range.Select();
             }
 
             CommonTools.AddPdtOperLog(sender);
@@ -1608,7 +1609,7 @@ namespace ZenteVan
             // outline level, which means a deeper heading. Body text has the largest value of all,
             // so body text under the heading is included. The walk stops at a sibling heading, a
             // higher heading or the end of the document.
-            while (outlineLevelForRange < previousParagraph.OutlineLevel)
+            while (previousParagraph != null && outlineLevelForRange < previousParagraph.OutlineLevel)
             {
                 rangeEnd = previousParagraph.Range.End;
                 Microsoft.Office.Interop.Word.Paragraph myParagraph2 = previousParagraph;

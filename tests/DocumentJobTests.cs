@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Speech.Synthesis;
 using System.Threading;
 using System.Windows.Forms;
@@ -293,6 +294,27 @@ namespace ZenteVan.Tests
             Caret("实施计划");
             Click(Ribbon.button50);
             Assert.Equal(Doc.Content.End, App.Selection.End);
+
+            // a heading that is the last paragraph takes itself alone
+            Text("正文\r末章\r");
+            object style = "标题 1";
+            P("末章").Range.set_Style(ref style);
+            Caret("末章");
+            Click(Ribbon.button50);
+            Assert.Equal(P("末章").Range.Text, App.Selection.Text);
+        }
+
+        [Fact]
+        public void PreviousParagraphSelectsTheOneAboveAndStaysInTheFirst()
+        {
+            Start();
+            Text("第一段\r第二段\r");
+            MethodInfo previous = typeof(Ribbon1).GetMethod("button49_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            Select(P("第二段").Range.Start, P("第二段").Range.End);
+            previous.Invoke(Ribbon, new object[] { Ribbon.button49, null });
+            Assert.Equal("第一段\r", App.Selection.Text);
+            previous.Invoke(Ribbon, new object[] { Ribbon.button49, null });
+            Assert.Equal("第一段\r", App.Selection.Text);
         }
 
         [Fact]
