@@ -71,9 +71,10 @@ namespace ZenteVan
 
             // 查找符合条件的前一个元素
             Word.Range previousRange = selectedRange.Previous(Unit: whichItem);
-            // Previous(wdSection) is the section before the range; cutting it removes the content
-            // that lies between the breaks before the paste.
-            previousRange.Cut();
+            // Previous(wdSection) is the new section between the breaks; the caret goes to its
+            // start, so the paste puts the cut content there and the clipboard keeps it.
+            previousRange.Collapse(Word.WdCollapseDirection.wdCollapseStart);
+            previousRange.Select();
 
             //切换页面方向后自动进行粘贴
             Globals.ThisAddIn.Application.CommandBars.ExecuteMso("Paste");

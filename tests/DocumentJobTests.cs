@@ -240,6 +240,17 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void MovingARangeToANewSectionPastesTheCutContentThere()
+        {
+            Build();
+            Select(P("数据存储").Range.Start, P("数据存储").Range.End);
+            WordTools.AddAndExchangePageOrientation(App.Selection.Range);
+            Assert.Equal(3, Doc.Sections.Count);
+            Assert.Equal("数据存储\r\f", Doc.Sections[2].Range.Text);
+            Assert.StartsWith("数据备份。\r", Doc.Sections[3].Range.Text);
+        }
+
+        [Fact]
         public void ErrorRefSearchSelectsTheBrokenReferenceOrSaysThereIsNone()
         {
             Build();
