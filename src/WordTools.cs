@@ -513,8 +513,8 @@ namespace ZenteVan
                 }
                 else Debug.WriteLine("Body: " + para.Range.Text);
 
-                // Only paragraphs whose trimmed text is empty are copied to the target.
-                if (string.IsNullOrEmpty(para.Range.Text.Trim()))
+                // Only paragraphs whose trimmed text is not empty are copied to the target.
+                if (!string.IsNullOrEmpty(para.Range.Text.Trim()))
                 {
                     para.Range.Copy();
                     targetDoc.Range(targetDoc.Content.End - 1).PasteSpecial(DataType: Word.WdPasteOptions.wdMatchDestinationFormatting);

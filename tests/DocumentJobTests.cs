@@ -251,6 +251,16 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void CopyingChaptersByParagraphTypeBringsTheirTextIntoTheTemplate()
+        {
+            Start();
+            Document source = Text("第一章\r\r正文内容\r");
+            WordTools.CopyChaptersToTargetDocument_IdentifyParagraphTypes("GARDEBEX标准空模板.dotx");
+            Assert.NotSame(source, Doc);
+            Assert.Contains("第一章\r正文内容\r", Doc.Content.Text);
+        }
+
+        [Fact]
         public void ErrorRefSearchSelectsTheBrokenReferenceOrSaysThereIsNone()
         {
             Build();
