@@ -1627,19 +1627,19 @@ namespace ZenteVan
 
         /// <summary>
         /// Deletes every table in the range first, then every paragraph at body-text level, so that
-        /// only headings remain.
+        /// only headings remain. Both are listed before deleting, so no item is skipped.
         /// </summary>
         public void DeleteNonOutlineContent(Microsoft.Office.Interop.Word.Range selectedRange)
         {
 
             // 遍历选中范围的所有表格
-            foreach (Microsoft.Office.Interop.Word.Table table in selectedRange.Tables)
+            foreach (Microsoft.Office.Interop.Word.Table table in selectedRange.Tables.Cast<Microsoft.Office.Interop.Word.Table>().ToList())
             {
                 table.Delete(); // 删除表格
             }
 
             // 遍历选中范围的所有段落
-            foreach (Microsoft.Office.Interop.Word.Paragraph paragraph in selectedRange.Paragraphs)
+            foreach (Microsoft.Office.Interop.Word.Paragraph paragraph in selectedRange.Paragraphs.Cast<Microsoft.Office.Interop.Word.Paragraph>().ToList())
             {
                 if (paragraph.OutlineLevel == Microsoft.Office.Interop.Word.WdOutlineLevel.wdOutlineLevelBodyText)
                 {

@@ -150,9 +150,10 @@ namespace ZenteVan.Tests
         public void RemoveContentKeepsOnlyTheHeadings()
         {
             Build();
+            Doc.Tables.Add(P("按期完成").Range, 2, 2);
             Dialogs.Answer = DialogResult.No;
             Click(Ribbon.button52);
-            Assert.Equal(1, Doc.Tables.Count);
+            Assert.Equal(2, Doc.Tables.Count);
 
             Dialogs.Answer = DialogResult.Yes;
             Click(Ribbon.button52);

@@ -1,5 +1,6 @@
 // Stand-in for Word's paragraphs, inline pictures, floating shapes and tables (Microsoft.Office.Interop.Word).
-// Collections are 1-based, hold what intersects their range and enumerate a snapshot.
+// Collections are 1-based, hold what intersects their range and enumerate a snapshot; paragraphs and tables, as in Word,
+// are walked by index as they stand at each step, so deleting the current one while enumerating skips the next.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -21,7 +22,12 @@ namespace Microsoft.Office.Interop.Word
         public Paragraph Last => Items().Last();
         /// <summary>The outline level shared by all the paragraphs, else 9999999 (Word's undefined).</summary>
         public WdOutlineLevel OutlineLevel { get { var l = Items().Select(p => p.OutlineLevel).Distinct().ToList(); return l.Count == 1 ? l[0] : (WdOutlineLevel)9999999; } }
-        public System.Collections.IEnumerator GetEnumerator() => Items().GetEnumerator();
+        public System.Collections.IEnumerator GetEnumerator() => ByIndex(Items).GetEnumerator();
+
+        internal static IEnumerable<T> ByIndex<T>(Func<List<T>> items)
+        {
+            for (int i = 0; ; i++) { var now = items(); if (i >= now.Count) yield break; yield return now[i]; }
+        }
     }
 
     /// <summary>A paragraph is known by its mark, so it stays the same paragraph while text changes around it.</summary>
@@ -134,7 +140,7 @@ namespace Microsoft.Office.Interop.Word
         private List<Table> Items() => owner.Doc.TablesIn(owner.Start, owner.End);
         public int Count => Items().Count;
         public Table this[int Index] => Items()[Index - 1];
-        public System.Collections.IEnumerator GetEnumerator() => Items().GetEnumerator();
+        public System.Collections.IEnumerator GetEnumerator() => Paragraphs.ByIndex(Items).GetEnumerator();
 
         /// <summary>Puts an empty table of NumRows x NumColumns in place of Range.</summary>
         public Table Add(Range Range, int NumRows, int NumColumns, object DefaultTableBehavior = null, object AutoFitBehavior = null)
