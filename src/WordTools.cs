@@ -1460,15 +1460,14 @@ namespace ZenteVan
                     {
                         //宽度优先
                         var findPosition = (findPositionWidth == preDefinedPageEditableWidthZoomRate.Length - 1) ? findPositionWidth - 1 : findPositionWidth + 1;
-                        zoomfactor = pictureWidth / preDefinedPageEditableWidthZoomRate[findPosition];
+                        zoomfactor = preDefinedPageEditableWidthZoomRate[findPosition] / pictureWidth;
                     }
                     else
                     {
                         //高度优先
                         var findPosition = (findPositionHeight == preDefinedPageEditableHeightZoomRate.Length - 1) ? findPositionHeight - 1 : findPositionHeight + 1;
-                        // This branch divides the picture width by an entry of the width table,
-                        // using the index found in the height table.
-                        zoomfactor = pictureWidth / preDefinedPageEditableWidthZoomRate[findPosition];
+                        // The entry of the height table over the picture height gives the scale.
+                        zoomfactor = preDefinedPageEditableHeightZoomRate[findPosition] / pictureHeight;
                     }
 
                     // 插图长宽等比缩放

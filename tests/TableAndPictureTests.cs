@@ -214,6 +214,18 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void SizedSmartFitShrinksALargePictureByItsHeight()
+        {
+            Start();
+            Text("\r");
+            Doc.Paragraphs[1].Range.InlineShapes.AddPicture(Png(800, 600));   // 600 x 450 pt
+            Select(0, 1);
+            WordTools.SmartResizeInlineShapes(1f, 1f);
+            Assert.Equal(0.4f * H, Doc.InlineShapes[1].Height, 2);
+            Assert.Equal(0.4f * H * 600 / 450, Doc.InlineShapes[1].Width, 2);
+        }
+
+        [Fact]
         public void GrayscaleButtonTurnsTheSelectedPicturesGrey()
         {
             Build();
