@@ -523,18 +523,19 @@ namespace ZenteVan
         }
 
         /// <summary>
-        /// Opens the template only to create it; every style in the source is linked to its own
-        /// list template, and the target document is not changed.
+        /// Opens a new document from the template and copies every style of the active document
+        /// into it with the Organizer; the new document stays open with those styles.
         /// </summary>
         public static void CopyStylesToTargetDocument(string targetFileName)
         {
             Word.Document sourceDoc = Globals.ThisAddIn.Application.ActiveDocument;
             Word.Document targetDoc = LoadDotx(targetFileName);
+            if (targetDoc == null) return;
 
-            //样式关联列表模板
+            //样式复制到目标文档
             foreach (Word.Style sourceStyle in sourceDoc.Styles)
             {
-                sourceStyle.LinkToListTemplate(sourceStyle.ListTemplate);
+                Globals.ThisAddIn.Application.OrganizerCopy(sourceDoc.FullName, targetDoc.FullName, sourceStyle.NameLocal, Word.WdOrganizerObject.wdOrganizerObjectStyles);
             }
         }
 

@@ -262,6 +262,18 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void CopyingStylesBringsTheDocumentsStylesIntoTheNewDocument()
+        {
+            Start();
+            Document source = Text("封面标题\r");
+            object title = "标题";   // Word's Title style, which the template lacks
+            P("封面标题").Range.set_Style(ref title);
+            WordTools.CopyStylesToTargetDocument("GARDEBEX标准空模板.dotx");
+            Assert.NotSame(source, Doc);
+            Assert.Contains("标题", WordTools.StylesToList(Doc.Styles));
+        }
+
+        [Fact]
         public void ErrorRefSearchSelectsTheBrokenReferenceOrSaysThereIsNone()
         {
             Build();

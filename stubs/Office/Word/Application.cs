@@ -49,6 +49,19 @@ namespace Microsoft.Office.Interop.Word
             HasQuit = true;
         }
 
+        /// <summary>The Organizer's copy of a style (by name) from one open document to another (by FullName); a style of
+        /// that name in the destination takes the copied definition.</summary>
+        public void OrganizerCopy(string Source, string Destination, string Name, WdOrganizerObject Object)
+        {
+            Document Doc(string n) => Docs.FirstOrDefault(d => d.FullName == n || d.Name == n) ?? throw new COMException("抱歉，找不到您的文件。" + n, unchecked((int)0x800A1436));
+            Document from = Doc(Source), to = Doc(Destination);
+            if (Object != WdOrganizerObject.wdOrganizerObjectStyles) return;
+            var copy = from.FindStyle(Name).Clone();
+            var own = to.StyleDefs.FirstOrDefault(s => s.Name == copy.Name);
+            if (own == null) to.StyleDefs.Add(copy);
+            else { own.Type = copy.Type; own.BasedOn = copy.BasedOn; own.Next = copy.Next; own.Outline = copy.Outline; own.Xml = copy.Xml; }
+        }
+
         private void Mso(string id)
         {
             var s = Selection ?? throw new COMException("没有打开的文档。");

@@ -41,4 +41,5 @@ namespace Microsoft.Office.Interop.Word
         wdContentControlDropdownList = 4, wdContentControlBuildingBlockGallery = 5, wdContentControlDate = 6, wdContentControlGroup = 7
     }
     public enum WdInlineShapeType { wdInlineShapeEmbeddedOLEObject = 1, wdInlineShapePicture = 3 }
+    public enum WdOrganizerObject { wdOrganizerObjectStyles = 0, wdOrganizerObjectAutoText = 1, wdOrganizerObjectCommandBars = 2, wdOrganizerObjectProjectItems = 3 }
 }
