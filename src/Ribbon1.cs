@@ -823,7 +823,7 @@ namespace ZenteVan
         private void button33_Click_1(object sender, RibbonControlEventArgs e)
         {
             // 移除所有 CustomTaskPane
-            foreach (var taskPane in Globals.ThisAddIn.CustomTaskPanes)
+            foreach (var taskPane in Globals.ThisAddIn.CustomTaskPanes.ToList())
             {
                 Globals.ThisAddIn.CustomTaskPanes.Remove(taskPane);
             }

@@ -198,7 +198,7 @@ namespace ZenteVan.Tests
         static UserControl OpenFeedback()
         {
             Click(Ribbon.button33);
-            return AddIn.CustomTaskPanes.Single(p => p.Title == "意见反馈").Control;
+            return AddIn.CustomTaskPanes.Single().Control;   // the other panes are removed first
         }
 
         [Fact]

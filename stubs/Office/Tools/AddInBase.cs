@@ -154,8 +154,8 @@ namespace Microsoft.Office.Tools
             foreach (var pane in panes.ToArray()) Remove(pane);
         }
 
-        // A snapshot, so panes can be removed while enumerating.
-        public IEnumerator<CustomTaskPane> GetEnumerator() => new List<CustomTaskPane>(panes).GetEnumerator();
+        // The live list, as VSTO's: removing a pane while enumerating it throws.
+        public IEnumerator<CustomTaskPane> GetEnumerator() => panes.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
