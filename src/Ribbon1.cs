@@ -48,6 +48,7 @@ namespace ZenteVan
                 if (rk != null)
                 {
                     string username = RegistryUtil.ReadRegistryValue(rk, "username");
+                    rk.Close();
                     if (username != null)
                     {
                         ThisAddIn.IniThisAddInAll();
@@ -1686,6 +1687,7 @@ namespace ZenteVan
             // The template document receives the pasted selection and is saved into the cache
             // folder before being closed.
             Microsoft.Office.Interop.Word.Document newDoc = WordTools.LoadDotx("GARDEBEX标准空模板.dotx");
+            if (newDoc == null) return;
             // 复制选中的内容到剪贴板
             selectionRange.Copy();
             // 创建新文档并复制内容
@@ -1732,6 +1734,7 @@ namespace ZenteVan
             Thread thread = new Thread(new ThreadStart(() =>
             {
                 Microsoft.Office.Interop.Word.Document newDoc = WordTools.LoadDotx("GARDEBEX标准空模板.dotx");
+                if (newDoc == null) return;
 
                 newDoc.Range().MoveEnd();
 
@@ -1776,6 +1779,7 @@ namespace ZenteVan
         private void CopySelectedContentToNewDocument_old(Microsoft.Office.Interop.Word.Range selectionRange)
         {
             Microsoft.Office.Interop.Word.Document newDoc = WordTools.LoadDotx("GARDEBEX标准空模板.dotx");
+            if (newDoc == null) return;
 
             newDoc.Range().MoveEnd();
 

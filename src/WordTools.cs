@@ -452,8 +452,8 @@ namespace ZenteVan
             // 包含则复制目录之后的部分，不包含则复制全部
 
             bool isTOCExist = false;
-            // With several tables of contents, the content after each one is pasted again, so text
-            // after a later table is copied more than once.
+            // With several tables of contents, only the content after the first one is copied; it
+            // holds the later ones, so no text is copied twice.
             foreach (Word.TableOfContents tableOfContents in sourceDoc.TablesOfContents)
             {
                 isTOCExist = true;
@@ -467,6 +467,7 @@ namespace ZenteVan
                 // to the end of the target.
                 Word.Range rTarget = targetDoc.Range(targetDoc.Content.End - 1, Type.Missing);
                 rTarget.PasteSpecial(DataType: Word.WdPasteOptions.wdMatchDestinationFormatting);
+                break;
             }
 
             if (!isTOCExist)
@@ -485,6 +486,7 @@ namespace ZenteVan
         {
             Word.Document sourceDoc = Globals.ThisAddIn.Application.ActiveDocument;
             Word.Document targetDoc = LoadDotx(targetFileName);
+            if (targetDoc == null) return;
 
             foreach (Word.Paragraph para in sourceDoc.Paragraphs)
             {
@@ -1681,7 +1683,8 @@ namespace ZenteVan
                 myClipboardContent = myRange.Text;
                 SpeechSynthesizer sy = new SpeechSynthesizer();
                 // SpeakAsync returns at once, so the rate set afterwards may not apply to this
-                // text; the synthesizer is never disposed.
+                // text; the synthesizer is disposed when it has finished speaking.
+                sy.SpeakCompleted += (s, e) => sy.Dispose();
                 sy.SpeakAsync(myClipboardContent);
                 sy.Rate = 1;//语速
             }
@@ -1736,6 +1739,7 @@ namespace ZenteVan
         {
             Word.Document sourceDoc = Globals.ThisAddIn.Application.ActiveDocument;
             Word.Document targetDoc = LoadDotx(targetFileName);
+            if (targetDoc == null) return;
 
             //记录目标文档原有的样式集合stylesCollocation
             Word.Styles targetDocStyles = targetDoc.Styles;

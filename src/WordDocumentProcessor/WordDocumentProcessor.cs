@@ -18,18 +18,24 @@ namespace ZenteVan.WordDocumentProcessor
             // Opening a path that cannot be opened throws, and then no document is left open to
             // close.
             Microsoft.Office.Interop.Word.Document doc = wordDocs.Open(file);
-            //取得文档内容范围
-            Microsoft.Office.Interop.Word.Range r = doc.Content;
-            // The document is saved only when a content range exists, and it is closed either way.
-            if (r != null)
+            try
             {
-                //在文档内容中插入一张图片
-                r.InlineShapes.AddPicture(newImagePath);
-                doc.Save();
+                //取得文档内容范围
+                Microsoft.Office.Interop.Word.Range r = doc.Content;
+                // The document is saved only when a content range exists, and it is closed either way,
+                // also when the insertion or the save throws.
+                if (r != null)
+                {
+                    //在文档内容中插入一张图片
+                    r.InlineShapes.AddPicture(newImagePath);
+                    doc.Save();
+                }
             }
-
-            //关闭文档
-            doc.Close();
+            finally
+            {
+                //关闭文档
+                doc.Close();
+            }
 
             Debug.WriteLine(file + "图片字替换完成！");
         }
@@ -40,25 +46,31 @@ namespace ZenteVan.WordDocumentProcessor
             Microsoft.Office.Interop.Word.Documents wordDocs = app.Documents;
             Microsoft.Office.Interop.Word.Document doc = wordDocs.Open(file);
 
-
-            // The whole document content is used as the search range, so matches in headers,
-            // footers and text boxes are outside it.
-            Microsoft.Office.Interop.Word.Range r = doc.Content;
-            if (r != null)
+            // The document is closed also when the find or the save throws.
+            try
             {
-                r.Find.Text = searchText;
-                r.Find.Replacement.Text = replaceText;
-                // Passing wdReplaceAll as the Replace argument makes Word replace every match in
-                // the range, not just the first. All other arguments are Missing so Word uses the
-                // values already set on Find.
-                object replaceAll = Microsoft.Office.Interop.Word.WdReplace.wdReplaceAll;
-                object missing = System.Reflection.Missing.Value;
-                r.Find.Execute(ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
-                               ref missing, ref missing, ref missing, ref missing, ref replaceAll, ref missing, ref missing, ref missing, ref missing);
-                doc.Save();
+                // The whole document content is used as the search range, so matches in headers,
+                // footers and text boxes are outside it.
+                Microsoft.Office.Interop.Word.Range r = doc.Content;
+                if (r != null)
+                {
+                    r.Find.Text = searchText;
+                    r.Find.Replacement.Text = replaceText;
+                    // Passing wdReplaceAll as the Replace argument makes Word replace every match in
+                    // the range, not just the first. All other arguments are Missing so Word uses the
+                    // values already set on Find.
+                    object replaceAll = Microsoft.Office.Interop.Word.WdReplace.wdReplaceAll;
+                    object missing = System.Reflection.Missing.Value;
+                    r.Find.Execute(ref missing, ref missing, ref missing, ref missing, ref missing, ref missing,
+                                   ref missing, ref missing, ref missing, ref missing, ref replaceAll, ref missing, ref missing, ref missing, ref missing);
+                    doc.Save();
+                }
             }
-            //关闭文档
-            doc.Close();
+            finally
+            {
+                //关闭文档
+                doc.Close();
+            }
            
             Debug.WriteLine(file+"中文字替换完成！");
         }
