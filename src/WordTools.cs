@@ -218,13 +218,14 @@ namespace ZenteVan
         }
         public static void DeleteInlineShapes(Word.Range myRange)
         {
-            foreach (Word.Shape myShape in myRange.ShapeRange)
+            // Both lists are taken before deleting, so deleting one does not skip the next.
+            foreach (Word.Shape myShape in myRange.ShapeRange.Cast<Word.Shape>().ToList())
             {
                 myShape.Delete();
                 Globals.ThisAddIn.Application.ScreenRefresh();
             }
 
-            foreach (Word.InlineShape myInlineShape in myRange.InlineShapes)
+            foreach (Word.InlineShape myInlineShape in myRange.InlineShapes.Cast<Word.InlineShape>().ToList())
             {
                 myInlineShape.Delete();
                 Globals.ThisAddIn.Application.ScreenRefresh();

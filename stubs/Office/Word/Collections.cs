@@ -1,6 +1,7 @@
 // Stand-in for Word's paragraphs, inline pictures, floating shapes and tables (Microsoft.Office.Interop.Word).
-// Collections are 1-based, hold what intersects their range and enumerate a snapshot; paragraphs and tables, as in Word,
-// are walked by index as they stand at each step, so deleting the current one while enumerating skips the next.
+// Collections are 1-based, hold what intersects their range and enumerate a snapshot; paragraphs, tables and inline
+// pictures, as in Word, are walked by index as they stand at each step, so deleting the current one while enumerating
+// skips the next.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -71,7 +72,7 @@ namespace Microsoft.Office.Interop.Word
         }
         public int Count => Items().Count;
         public InlineShape this[int Index] => Items()[Index - 1];
-        public System.Collections.IEnumerator GetEnumerator() => Items().GetEnumerator();
+        public System.Collections.IEnumerator GetEnumerator() => Paragraphs.ByIndex(Items).GetEnumerator();
 
         /// <summary>Inserts the picture file in place of Range (else at the start of this collection's range), at its own size.</summary>
         public InlineShape AddPicture(string FileName, object LinkToFile = null, object SaveWithDocument = null, object Range = null)
