@@ -48,6 +48,7 @@ namespace ZenteVan
                 if (rk != null)
                 {
                     string username = RegistryUtil.ReadRegistryValue(rk, "username");
+                    rk.Close();
                     if (username != null)
                     {
                         ThisAddIn.IniThisAddInAll();
@@ -823,7 +824,7 @@ namespace ZenteVan
         private void button33_Click_1(object sender, RibbonControlEventArgs e)
         {
             // 移除所有 CustomTaskPane
-            foreach (var taskPane in Globals.ThisAddIn.CustomTaskPanes)
+            foreach (var taskPane in Globals.ThisAddIn.CustomTaskPanes.ToList())
             {
                 Globals.ThisAddIn.CustomTaskPanes.Remove(taskPane);
             }
@@ -1353,7 +1354,6 @@ namespace ZenteVan
                     {
                         // 处理异常
                         MessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        throw;
                     }
 
                 }));
@@ -1398,8 +1398,9 @@ namespace ZenteVan
                 myRange.Select();
                 Paragraph paragraph = myRange.Paragraphs[1];
                 object missing = System.Type.Missing;
-                // Moves the selection to the paragraph just before the start of the range.
-                paragraph.Previous(ref missing).Range.Select();
+                // Moves the selection to the paragraph just before the start of the range; in the
+                // first paragraph there is none and the selection stays on the range.
+                paragraph.Previous(ref missing)?.Range.Select();
             }
 
             CommonTools.AddPdtOperLog(sender);
@@ -1609,7 +1610,7 @@ namespace ZenteVan
             // outline level, which means a deeper heading. Body text has the largest value of all,
             // so body text under the heading is included. The walk stops at a sibling heading, a
             // higher heading or the end of the document.
-            while (outlineLevelForRange < previousParagraph.OutlineLevel)
+            while (previousParagraph != null && outlineLevelForRange < previousParagraph.OutlineLevel)
             {
                 rangeEnd = previousParagraph.Range.End;
                 Microsoft.Office.Interop.Word.Paragraph myParagraph2 = previousParagraph;
@@ -1627,19 +1628,19 @@ namespace ZenteVan
 
         /// <summary>
         /// Deletes every table in the range first, then every paragraph at body-text level, so that
-        /// only headings remain.
+        /// only headings remain. Both are listed before deleting, so no item is skipped.
         /// </summary>
         public void DeleteNonOutlineContent(Microsoft.Office.Interop.Word.Range selectedRange)
         {
 
             // 遍历选中范围的所有表格
-            foreach (Microsoft.Office.Interop.Word.Table table in selectedRange.Tables)
+            foreach (Microsoft.Office.Interop.Word.Table table in selectedRange.Tables.Cast<Microsoft.Office.Interop.Word.Table>().ToList())
             {
                 table.Delete(); // 删除表格
             }
 
             // 遍历选中范围的所有段落
-            foreach (Microsoft.Office.Interop.Word.Paragraph paragraph in selectedRange.Paragraphs)
+            foreach (Microsoft.Office.Interop.Word.Paragraph paragraph in selectedRange.Paragraphs.Cast<Microsoft.Office.Interop.Word.Paragraph>().ToList())
             {
                 if (paragraph.OutlineLevel == Microsoft.Office.Interop.Word.WdOutlineLevel.wdOutlineLevelBodyText)
                 {
@@ -1686,6 +1687,7 @@ namespace ZenteVan
             // The template document receives the pasted selection and is saved into the cache
             // folder before being closed.
             Microsoft.Office.Interop.Word.Document newDoc = WordTools.LoadDotx("GARDEBEX标准空模板.dotx");
+            if (newDoc == null) return;
             // 复制选中的内容到剪贴板
             selectionRange.Copy();
             // 创建新文档并复制内容
@@ -1695,6 +1697,7 @@ namespace ZenteVan
             // 生成保存路径
             int textLength = Math.Min(selectionRange.Paragraphs.First.Range.Text.Trim().Length, 10); // 最多提取 10 个字符
             string firstLines = new string(selectionRange.Paragraphs.First.Range.Text.Trim().Take(textLength).ToArray());
+            firstLines = string.Concat(firstLines.Split(Path.GetInvalidFileNameChars())); // 去掉文件名中不允许的字符（如 /、换行）
             string saveFileTitle = firstLines + "-v0.1." + DateTime.Now.ToString("yyyyMMddHHmm") + ".docx";
             // The excerpt file is written under Resources\cache below the add-in's base folder.
             string appPath = AppDomain.CurrentDomain.BaseDirectory;
@@ -1731,6 +1734,7 @@ namespace ZenteVan
             Thread thread = new Thread(new ThreadStart(() =>
             {
                 Microsoft.Office.Interop.Word.Document newDoc = WordTools.LoadDotx("GARDEBEX标准空模板.dotx");
+                if (newDoc == null) return;
 
                 newDoc.Range().MoveEnd();
 
@@ -1746,6 +1750,7 @@ namespace ZenteVan
                 // that save-and-upgrade expects.
                 int textLength = Math.Min(selectionRange.Paragraphs.First.Range.Text.Trim().Length, 10); // 最多提取 10 个字符
                 string firstLines = new string(selectionRange.Paragraphs.First.Range.Text.Trim().Take(textLength).ToArray());
+                firstLines = string.Concat(firstLines.Split(Path.GetInvalidFileNameChars())); // 去掉文件名中不允许的字符（如 /、换行）
                 string saveFileTitle = firstLines + "-v0.1." + DateTime.Now.ToString("yyyyMMddHHmm") + ".docx";
                 string appPath = AppDomain.CurrentDomain.BaseDirectory; // 当前应用程序的路径
                 // The file is saved under Resources\cache below the add-in's base folder, not next
@@ -1774,6 +1779,7 @@ namespace ZenteVan
         private void CopySelectedContentToNewDocument_old(Microsoft.Office.Interop.Word.Range selectionRange)
         {
             Microsoft.Office.Interop.Word.Document newDoc = WordTools.LoadDotx("GARDEBEX标准空模板.dotx");
+            if (newDoc == null) return;
 
             newDoc.Range().MoveEnd();
 
@@ -1797,6 +1803,7 @@ namespace ZenteVan
 
             int textLength = Math.Min(selectionRange.Paragraphs.First.Range.Text.Trim().Length, 10); // 最多提取 10 个字符
             string firstLines = new string(selectionRange.Paragraphs.First.Range.Text.Trim().Take(textLength).ToArray());
+            firstLines = string.Concat(firstLines.Split(Path.GetInvalidFileNameChars())); // 去掉文件名中不允许的字符（如 /、换行）
             string saveFileTitle = firstLines + "-v0.1." + DateTime.Now.ToString("yyyyMMddHHmm") + ".docx";
             string appPath = AppDomain.CurrentDomain.BaseDirectory; // 当前应用程序的路径
             string fileFullName = Path.Combine(appPath, "Resources", "cache", saveFileTitle); // 保存文件的路径

@@ -71,9 +71,10 @@ namespace ZenteVan
 
             // 查找符合条件的前一个元素
             Word.Range previousRange = selectedRange.Previous(Unit: whichItem);
-            // Previous(wdSection) is the section before the range; cutting it removes the content
-            // that lies between the breaks before the paste.
-            previousRange.Cut();
+            // Previous(wdSection) is the new section between the breaks; the caret goes to its
+            // start, so the paste puts the cut content there and the clipboard keeps it.
+            previousRange.Collapse(Word.WdCollapseDirection.wdCollapseStart);
+            previousRange.Select();
 
             //切换页面方向后自动进行粘贴
             Globals.ThisAddIn.Application.CommandBars.ExecuteMso("Paste");
@@ -217,13 +218,14 @@ namespace ZenteVan
         }
         public static void DeleteInlineShapes(Word.Range myRange)
         {
-            foreach (Word.Shape myShape in myRange.ShapeRange)
+            // Both lists are taken before deleting, so deleting one does not skip the next.
+            foreach (Word.Shape myShape in myRange.ShapeRange.Cast<Word.Shape>().ToList())
             {
                 myShape.Delete();
                 Globals.ThisAddIn.Application.ScreenRefresh();
             }
 
-            foreach (Word.InlineShape myInlineShape in myRange.InlineShapes)
+            foreach (Word.InlineShape myInlineShape in myRange.InlineShapes.Cast<Word.InlineShape>().ToList())
             {
                 myInlineShape.Delete();
                 Globals.ThisAddIn.Application.ScreenRefresh();
@@ -389,8 +391,8 @@ namespace ZenteVan
         }
         /// <summary>
         /// Replaces every double paragraph mark with one, then calls itself again while "\r\r"
-        /// still occurs, since a run of three or more marks needs several passes. Marks inside
-        /// tables or protected content that Replace cannot merge would keep the recursion going.
+        /// still occurs, since a run of three or more marks needs several passes. A pass that
+        /// changes nothing (marks in tables or protected content that Replace cannot merge) ends it.
         /// </summary>
         public static void ClearTwoParagraphBreaks(Word.Range myRange)
         {
@@ -408,12 +410,13 @@ namespace ZenteVan
             myRange.Find.MatchAllWordForms = false;
             object objReplace = Word.WdReplace.wdReplaceAll;
             object objMatissing = Type.Missing;
+            string textBefore = myRange.Text;
             myRange.Find.Execute(ref objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
                 objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
                 ref objReplace, objMatissing, objMatissing, objMatissing, objMatissing);
 
-            //递归判断是否清理完成：判断文档是否包含至少两个连续换行，开始下一轮替换
-            if (IsSelectionContainsTwoParagraphBreaks(myRange)) ClearTwoParagraphBreaks(myRange);
+            //递归判断是否清理完成：本轮有替换且文档仍包含至少两个连续换行，开始下一轮替换
+            if (myRange.Text != textBefore && IsSelectionContainsTwoParagraphBreaks(myRange)) ClearTwoParagraphBreaks(myRange);
         }
 
         public static void ClipboardAppend(string delimiter)
@@ -450,8 +453,8 @@ namespace ZenteVan
             // 包含则复制目录之后的部分，不包含则复制全部
 
             bool isTOCExist = false;
-            // With several tables of contents, the content after each one is pasted again, so text
-            // after a later table is copied more than once.
+            // With several tables of contents, only the content after the first one is copied; it
+            // holds the later ones, so no text is copied twice.
             foreach (Word.TableOfContents tableOfContents in sourceDoc.TablesOfContents)
             {
                 isTOCExist = true;
@@ -465,6 +468,7 @@ namespace ZenteVan
                 // to the end of the target.
                 Word.Range rTarget = targetDoc.Range(targetDoc.Content.End - 1, Type.Missing);
                 rTarget.PasteSpecial(DataType: Word.WdPasteOptions.wdMatchDestinationFormatting);
+                break;
             }
 
             if (!isTOCExist)
@@ -483,6 +487,7 @@ namespace ZenteVan
         {
             Word.Document sourceDoc = Globals.ThisAddIn.Application.ActiveDocument;
             Word.Document targetDoc = LoadDotx(targetFileName);
+            if (targetDoc == null) return;
 
             foreach (Word.Paragraph para in sourceDoc.Paragraphs)
             {
@@ -511,8 +516,8 @@ namespace ZenteVan
                 }
                 else Debug.WriteLine("Body: " + para.Range.Text);
 
-                // Only paragraphs whose trimmed text is empty are copied to the target.
-                if (string.IsNullOrEmpty(para.Range.Text.Trim()))
+                // Only paragraphs whose trimmed text is not empty are copied to the target.
+                if (!string.IsNullOrEmpty(para.Range.Text.Trim()))
                 {
                     para.Range.Copy();
                     targetDoc.Range(targetDoc.Content.End - 1).PasteSpecial(DataType: Word.WdPasteOptions.wdMatchDestinationFormatting);
@@ -521,18 +526,19 @@ namespace ZenteVan
         }
 
         /// <summary>
-        /// Opens the template only to create it; every style in the source is linked to its own
-        /// list template, and the target document is not changed.
+        /// Opens a new document from the template and copies every style of the active document
+        /// into it with the Organizer; the new document stays open with those styles.
         /// </summary>
         public static void CopyStylesToTargetDocument(string targetFileName)
         {
             Word.Document sourceDoc = Globals.ThisAddIn.Application.ActiveDocument;
             Word.Document targetDoc = LoadDotx(targetFileName);
+            if (targetDoc == null) return;
 
-            //样式关联列表模板
+            //样式复制到目标文档
             foreach (Word.Style sourceStyle in sourceDoc.Styles)
             {
-                sourceStyle.LinkToListTemplate(sourceStyle.ListTemplate);
+                Globals.ThisAddIn.Application.OrganizerCopy(sourceDoc.FullName, targetDoc.FullName, sourceStyle.NameLocal, Word.WdOrganizerObject.wdOrganizerObjectStyles);
             }
         }
 
@@ -1281,7 +1287,7 @@ namespace ZenteVan
             string docFileName = System.IO.Path.Combine(dir1, "Resources", "dotx", word_file_name);
             // _doc is replaced by the result of Documents.Add; a failure in Add makes the method
             // return null.
-            Word.Document _doc = new Word.Document();
+            Word.Document _doc = null;
 
             //打开文件检查Word文档操作
             try
@@ -1297,14 +1303,10 @@ namespace ZenteVan
             }
             catch (COMException ce)
             {
-                // 0x800A1520 is tested on the unsigned error code. In this branch the add-in's own
-                // Word application is closed and released, so the host instance cannot be used
-                // afterwards.
+                // 0x800A1520 (the file is in use) is tested on the unsigned error code. The user's
+                // Word and its open documents are left as they are.
                 if ((uint)ce.ErrorCode == 0x800A1520)
                 {
-                    _doc.Close();
-                    _app.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_app);
                     MessageBox.Show("文件被占用，请关闭所有相关程序并重试！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (ce.HResult == -2146233088)
@@ -1462,15 +1464,14 @@ namespace ZenteVan
                     {
                         //宽度优先
                         var findPosition = (findPositionWidth == preDefinedPageEditableWidthZoomRate.Length - 1) ? findPositionWidth - 1 : findPositionWidth + 1;
-                        zoomfactor = pictureWidth / preDefinedPageEditableWidthZoomRate[findPosition];
+                        zoomfactor = preDefinedPageEditableWidthZoomRate[findPosition] / pictureWidth;
                     }
                     else
                     {
                         //高度优先
                         var findPosition = (findPositionHeight == preDefinedPageEditableHeightZoomRate.Length - 1) ? findPositionHeight - 1 : findPositionHeight + 1;
-                        // This branch divides the picture width by an entry of the width table,
-                        // using the index found in the height table.
-                        zoomfactor = pictureWidth / preDefinedPageEditableWidthZoomRate[findPosition];
+                        // The entry of the height table over the picture height gives the scale.
+                        zoomfactor = preDefinedPageEditableHeightZoomRate[findPosition] / pictureHeight;
                     }
 
                     // 插图长宽等比缩放
@@ -1683,7 +1684,8 @@ namespace ZenteVan
                 myClipboardContent = myRange.Text;
                 SpeechSynthesizer sy = new SpeechSynthesizer();
                 // SpeakAsync returns at once, so the rate set afterwards may not apply to this
-                // text; the synthesizer is never disposed.
+                // text; the synthesizer is disposed when it has finished speaking.
+                sy.SpeakCompleted += (s, e) => sy.Dispose();
                 sy.SpeakAsync(myClipboardContent);
                 sy.Rate = 1;//语速
             }
@@ -1738,6 +1740,7 @@ namespace ZenteVan
         {
             Word.Document sourceDoc = Globals.ThisAddIn.Application.ActiveDocument;
             Word.Document targetDoc = LoadDotx(targetFileName);
+            if (targetDoc == null) return;
 
             //记录目标文档原有的样式集合stylesCollocation
             Word.Styles targetDocStyles = targetDoc.Styles;
@@ -1796,7 +1799,7 @@ namespace ZenteVan
             Word.Application _app = Globals.ThisAddIn.Application;
             string doc_file_name = System.IO.Path.Combine(dir1, "Resources", "docx", word_file_name);
 
-            Word.Document _doc = new Word.Document();
+            Word.Document _doc = null;
             //打开文件检查Word文档操作
             try
             {
@@ -1807,9 +1810,6 @@ namespace ZenteVan
             {
                 if ((uint)ce.ErrorCode == 0x800A1520)
                 {
-                    _doc.Close();
-                    _app.Quit();
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(_app);
                     MessageBox.Show("文件被占用，请关闭所有相关程序并重试！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else if (ce.HResult == -2146233088)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Speech.Synthesis;
 using System.Threading;
 using System.Windows.Forms;
@@ -63,6 +64,13 @@ namespace ZenteVan.Tests
 
             Assert.Null(WordTools.LoadDotx("没有这个模板.dotx"));
             Assert.True(Dialogs.WaitFor("找不到您的文件"));
+
+            // a template in use is reported; the user's Word and its documents stay open
+            using (new FileStream(BlankTemplate, FileMode.Open, FileAccess.Read, FileShare.None))
+                Assert.Null(WordTools.LoadDotx("GARDEBEX标准空模板.dotx"));
+            Assert.True(Dialogs.WaitFor("文件被占用"));
+            Assert.False(App.HasQuit);
+            Assert.Equal(3, App.Documents.Count);
         }
 
         [Fact]
@@ -142,9 +150,10 @@ namespace ZenteVan.Tests
         public void RemoveContentKeepsOnlyTheHeadings()
         {
             Build();
+            Doc.Tables.Add(P("按期完成").Range, 2, 2);
             Dialogs.Answer = DialogResult.No;
             Click(Ribbon.button52);
-            Assert.Equal(1, Doc.Tables.Count);
+            Assert.Equal(2, Doc.Tables.Count);
 
             Dialogs.Answer = DialogResult.Yes;
             Click(Ribbon.button52);
@@ -232,6 +241,39 @@ namespace ZenteVan.Tests
         }
 
         [Fact]
+        public void MovingARangeToANewSectionPastesTheCutContentThere()
+        {
+            Build();
+            Select(P("数据存储").Range.Start, P("数据存储").Range.End);
+            WordTools.AddAndExchangePageOrientation(App.Selection.Range);
+            Assert.Equal(3, Doc.Sections.Count);
+            Assert.Equal("数据存储\r\f", Doc.Sections[2].Range.Text);
+            Assert.StartsWith("数据备份。\r", Doc.Sections[3].Range.Text);
+        }
+
+        [Fact]
+        public void CopyingChaptersByParagraphTypeBringsTheirTextIntoTheTemplate()
+        {
+            Start();
+            Document source = Text("第一章\r\r正文内容\r");
+            WordTools.CopyChaptersToTargetDocument_IdentifyParagraphTypes("GARDEBEX标准空模板.dotx");
+            Assert.NotSame(source, Doc);
+            Assert.Contains("第一章\r正文内容\r", Doc.Content.Text);
+        }
+
+        [Fact]
+        public void CopyingStylesBringsTheDocumentsStylesIntoTheNewDocument()
+        {
+            Start();
+            Document source = Text("封面标题\r");
+            object title = "标题";   // Word's Title style, which the template lacks
+            P("封面标题").Range.set_Style(ref title);
+            WordTools.CopyStylesToTargetDocument("GARDEBEX标准空模板.dotx");
+            Assert.NotSame(source, Doc);
+            Assert.Contains("标题", WordTools.StylesToList(Doc.Styles));
+        }
+
+        [Fact]
         public void ErrorRefSearchSelectsTheBrokenReferenceOrSaysThereIsNone()
         {
             Build();
@@ -286,6 +328,27 @@ namespace ZenteVan.Tests
             Caret("实施计划");
             Click(Ribbon.button50);
             Assert.Equal(Doc.Content.End, App.Selection.End);
+
+            // a heading that is the last paragraph takes itself alone
+            Text("正文\r末章\r");
+            object style = "标题 1";
+            P("末章").Range.set_Style(ref style);
+            Caret("末章");
+            Click(Ribbon.button50);
+            Assert.Equal(P("末章").Range.Text, App.Selection.Text);
+        }
+
+        [Fact]
+        public void PreviousParagraphSelectsTheOneAboveAndStaysInTheFirst()
+        {
+            Start();
+            Text("第一段\r第二段\r");
+            MethodInfo previous = typeof(Ribbon1).GetMethod("button49_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            Select(P("第二段").Range.Start, P("第二段").Range.End);
+            previous.Invoke(Ribbon, new object[] { Ribbon.button49, null });
+            Assert.Equal("第一段\r", App.Selection.Text);
+            previous.Invoke(Ribbon, new object[] { Ribbon.button49, null });
+            Assert.Equal("第一段\r", App.Selection.Text);
         }
 
         [Fact]
@@ -324,6 +387,18 @@ namespace ZenteVan.Tests
             Document saved = new Application().Documents.Open(Doc.FullName);
             Assert.Equal("系统架构\r数据层\r数据存储\r数据备份。\r\r", saved.Content.Text);
             Assert.Equal("标题 2", ((Style)saved.Paragraphs[1].get_Style()).NameLocal);
+            File.Delete(Doc.FullName);
+        }
+
+        [Fact]
+        public void CutAndShareLeavesOutCharactersAFileNameCannotHold()
+        {
+            Start();
+            Document source = Text("输入/输出说明\r正文\r");
+            SelectAll();
+            Click(Ribbon.button57);
+            Wait(() => Doc != source && Doc.Path != "");
+            Assert.Matches(@"^输入输出说明-v0\.1\.20\d{10}\.docx$", Doc.Name);
             File.Delete(Doc.FullName);
         }
 
