@@ -583,7 +583,7 @@ namespace ZenteVan
             request.AddHeader("Authorization", "Bearer " + token);
             request.AddParameter("userId", id, true);
             request.AddParameter("password", pwd, true);
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             JObject resultJson = JObject.Parse(response.Content);
             flag = response.IsSuccessful;
             return flag;
@@ -601,7 +601,7 @@ namespace ZenteVan
             };
             request.AddHeader("Authorization", "Bearer " + token);
             request.AddParameter(reqKey, reqValue, true);
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             JObject resultJson = JObject.Parse(response.Content);
             if (response.IsSuccessful)
             {
@@ -812,7 +812,7 @@ namespace ZenteVan
             request.AddHeader("Authorization", "Bearer " + ThisAddIn.userLoginRes.Token);
             request.AddParameter("productName", BaseInfor.product_name);
 
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             //解析返回的Json
             var resultJson = JObject.Parse(response.Content);
 
@@ -1100,7 +1100,7 @@ namespace ZenteVan
 
             request.AddHeader("Authorization", "Bearer " + ThisAddIn.userLoginRes.Token);
             request.AddJsonBody(strJson);
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
 
             flag = response.IsSuccessful;
 
@@ -1159,7 +1159,7 @@ namespace ZenteVan
 
             request.AddJsonBody(strJson);
 
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
 
             flag = response.IsSuccessful;
 
@@ -1182,7 +1182,7 @@ namespace ZenteVan
 
             request.AddJsonBody(json);
 
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             //解析返回的Json
             var resultJson = JObject.Parse(response.Content);
             int code = (int)resultJson["code"];
@@ -1214,7 +1214,7 @@ namespace ZenteVan
 
             request.AddJsonBody(json);
 
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             //解析返回的Json
             var resultJson = JObject.Parse(response.Content);
             int code = (int)resultJson["code"];

@@ -93,7 +93,7 @@ namespace ZenteVan
         /// Shared client with no base URL. Every request here sets an absolute Resource built from
         /// BaseInfor.
         /// </summary>
-        public static RestClient restClient123 = new RestClient();
+        public static RestClient restClient = new RestClient();
         public static SchemeList schemeList;
         public static UserLoginRes userLoginRes;
         public static UserLoginRes superUserLoginRes;
@@ -575,7 +575,7 @@ namespace ZenteVan
             request.AddParameter("cpuId", BaseInfor.cpu_disk_id);
             request.AddParameter("isEnabled", "1");
 
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
             if (response.IsSuccessful)
             {
                 JObject jsonObj = JObject.Parse(response.Content);
@@ -605,7 +605,7 @@ namespace ZenteVan
             request.AddParameter("productVersion", productVersion);
             request.AddParameter("isEnabled", "1");
 
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
             if (response.IsSuccessful)
             {
                 JObject jsonObj = JObject.Parse(response.Content);
@@ -637,7 +637,7 @@ namespace ZenteVan
             request.AddParameter("productName", productName);
             request.AddParameter("productVersion", productVersion);
 
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
             JObject jsonObj = JObject.Parse(response.Content);
             if (response.IsSuccessful)
             {
@@ -675,7 +675,7 @@ namespace ZenteVan
             request.AddParameter("cpuId", BaseInfor.cpu_disk_id);
             request.AddParameter("isEnabled", "1");
 
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
 
             if (response.IsSuccessful)
             {
@@ -709,7 +709,7 @@ namespace ZenteVan
             request.AddHeader("Authorization", $"Bearer {userLoginRes.Token}");
             request.AddParameter("productName", productName);
 
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
             // No reply, or an empty or non-JSON body (an error page), returns null; an error reply
             // in JSON is logged with its code and message below.
             JObject jsonObj;
@@ -771,7 +771,7 @@ namespace ZenteVan
             request.AddParameter("password", password);
             request.AddParameter("verifyCode", verifyCode);
             request.AddParameter("verifyKey", verifyKey);
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
             // In RestSharp a StatusCode of 0 means no HTTP response arrived. There is then no
             // content to parse, so the method returns early.
             if (response.StatusCode == 0)
@@ -817,7 +817,7 @@ namespace ZenteVan
             request.AddParameter("password", password);
             request.AddParameter("verifyCode", verifyCode);
             request.AddParameter("verifyKey", verifyKey);
-            RestResponse response = restClient123.Execute(request);
+            RestResponse response = restClient.Execute(request);
             if (response.StatusCode == 0)
             {
                 Debug.WriteLine("无法获得结果：网络不通！");

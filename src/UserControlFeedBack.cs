@@ -32,7 +32,7 @@ namespace ZenteVan
             request.AddHeader("Authorization", "Bearer " + ThisAddIn.userLoginRes.Token);
             //中文文件名另以 filename* 发送
             request.AddFile("file", fileName, options: new FileParameterOptions { DisableFilenameStar = false });
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             if (!response.IsSuccessful)
                 return null;
             JObject resultJson = JObject.Parse(response.Content);
@@ -83,7 +83,7 @@ namespace ZenteVan
             };
             request.AddHeader("Authorization", "Bearer " + ThisAddIn.userLoginRes.Token);
             request.AddJsonBody(JsonConvert.SerializeObject(req));
-            RestResponse response = ThisAddIn.restClient123.Execute(request);
+            RestResponse response = ThisAddIn.restClient.Execute(request);
             JObject resultJson = JObject.Parse(response.Content);
             if (response.IsSuccessful && (int)resultJson["code"] == 0)
             {

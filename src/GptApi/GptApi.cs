@@ -37,7 +37,7 @@ namespace ZenteVan.GptApi
                 ContractResolver = new CamelCasePropertyNamesContractResolver()
             }));
 
-            RestResponse response = await ThisAddIn.restClient123.ExecuteAsync(request);
+            RestResponse response = await ThisAddIn.restClient.ExecuteAsync(request);
             Log.Debug("AddGptRecord: " + response.StatusCode + " " + response.Content);
         }
     }
