@@ -383,7 +383,7 @@ namespace ZenteVan
             // 获取当前选区范围
             Word.Range wordRange = Globals.ThisAddIn.Application.Selection.Range;
             // 记录原文本颜色
-            Word.WdColorIndex Title_Color = wordRange.Font.ColorIndex;
+            Word.WdColorIndex originalColorIndex = wordRange.Font.ColorIndex;
 
 
             // 将当前选区移动到当前选区的末尾
@@ -428,7 +428,7 @@ namespace ZenteVan
             // read from the selection before any insertion.
             wordRange.Font.Bold = 0;
             wordRange.Font.Color = Word.WdColor.wdColorBlack;
-            wordRange.Font.ColorIndex = Title_Color;
+            wordRange.Font.ColorIndex = originalColorIndex;
 
 
             // 将当前选区移动到当前选区的末尾

@@ -340,7 +340,7 @@ namespace ZenteVan
                 object objFindText = findText;
                 object objReplaceWith = replaceText;
                 object objReplace = Word.WdReplace.wdReplaceAll;
-                object objMatissing = Type.Missing;
+                object objMissing = Type.Missing;
                 // With wildcards on, a single space is still a literal match; this removes only
                 // ASCII spaces, not full-width or non-breaking ones.
                 object objMatchWildcards = true;
@@ -359,10 +359,10 @@ namespace ZenteVan
 
                 //3.查找并全部替换，直至找不到为止
                 Word.Find wordFind = myRange.Find;
-                bool isFind = wordFind.Execute(ref objFindText, ref objMatissing, ref objMatissing, ref objMatchWildcards,
-                   ref objMatissing, ref objMatissing, ref objMatissing, ref objWrap,
-                   ref objMatissing, ref objReplaceWith, ref objReplace, ref objMatissing,
-                   ref objMatissing, ref objMatissing, ref objMatissing);
+                bool isFind = wordFind.Execute(ref objFindText, ref objMissing, ref objMissing, ref objMatchWildcards,
+                   ref objMissing, ref objMissing, ref objMissing, ref objWrap,
+                   ref objMissing, ref objReplaceWith, ref objReplace, ref objMissing,
+                   ref objMissing, ref objMissing, ref objMissing);
 
                 // ReplaceAll returns true while at least one replacement was made, so the loop
                 // ends after the first pass that finds no space.
@@ -375,15 +375,15 @@ namespace ZenteVan
                     object objFindText2 = findText;
                     object objReplaceWith2 = replaceText;
                     object objReplace2 = Word.WdReplace.wdReplaceAll;
-                    object objMatissing2 = Type.Missing;
+                    object objMissing2 = Type.Missing;
                     object objMatchWildcards2 = true;
                     object objWrap2 = Word.WdFindWrap.wdFindContinue;
 
                     // 执行查找和替换操作
-                    isFind = wordFind2.Execute(ref objFindText2, ref objMatissing2, ref objMatissing2, ref objMatchWildcards2,
-                       ref objMatissing2, ref objMatissing2, ref objMatissing2, ref objWrap2,
-                       ref objMatissing2, ref objReplaceWith2, ref objReplace2, ref objMatissing2,
-                       ref objMatissing2, ref objMatissing2, ref objMatissing2);
+                    isFind = wordFind2.Execute(ref objFindText2, ref objMissing2, ref objMissing2, ref objMatchWildcards2,
+                       ref objMissing2, ref objMissing2, ref objMissing2, ref objWrap2,
+                       ref objMissing2, ref objReplaceWith2, ref objReplace2, ref objMissing2,
+                       ref objMissing2, ref objMissing2, ref objMissing2);
                 }
 
                 MessageBox.Show("空格清理完成！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -409,11 +409,11 @@ namespace ZenteVan
             myRange.Find.MatchSoundsLike = false;
             myRange.Find.MatchAllWordForms = false;
             object objReplace = Word.WdReplace.wdReplaceAll;
-            object objMatissing = Type.Missing;
+            object objMissing = Type.Missing;
             string textBefore = myRange.Text;
-            myRange.Find.Execute(ref objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
-                objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
-                ref objReplace, objMatissing, objMatissing, objMatissing, objMatissing);
+            myRange.Find.Execute(ref objMissing, objMissing, objMissing, objMissing, objMissing,
+                objMissing, objMissing, objMissing, objMissing, objMissing,
+                ref objReplace, objMissing, objMissing, objMissing, objMissing);
 
             //递归判断是否清理完成：本轮有替换且文档仍包含至少两个连续换行，开始下一轮替换
             if (myRange.Text != textBefore && IsSelectionContainsTwoParagraphBreaks(myRange)) ClearTwoParagraphBreaks(myRange);
@@ -625,7 +625,7 @@ namespace ZenteVan
                     Globals.ThisAddIn.Application.Selection.TypeParagraph();
                     // Blocking for the 500 ms delay gives Word time to put the copy on the
                     // clipboard before the paste.
-                    Task task = Task.Run(task_YS);
+                    Task task = Task.Run(DelayAsync);
                     task.Wait();
                     Globals.ThisAddIn.Application.Selection.Paste();
                 }
@@ -666,7 +666,7 @@ namespace ZenteVan
                     Globals.ThisAddIn.Application.Selection.Copy();
                     Globals.ThisAddIn.Application.Selection.EndKey(Unit: Word.WdUnits.wdStory);
                     Globals.ThisAddIn.Application.Selection.TypeParagraph();
-                    Task task = Task.Run(task_YS);
+                    Task task = Task.Run(DelayAsync);
                     task.Wait();
                     Globals.ThisAddIn.Application.Selection.Paste();
                 }
@@ -695,10 +695,10 @@ namespace ZenteVan
                 myRange.Find.MatchSoundsLike = false;
                 myRange.Find.MatchWildcards = false;
                 myRange.Find.MatchFuzzy = false;
-                object objMatissing = Type.Missing;
-                if (myRange.Find.Execute(ref objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
-                    objMatissing, objMatissing, objMatissing, objMatissing, objMatissing,
-                    objMatissing, objMatissing, objMatissing, objMatissing, objMatissing))
+                object objMissing = Type.Missing;
+                if (myRange.Find.Execute(ref objMissing, objMissing, objMissing, objMissing, objMissing,
+                    objMissing, objMissing, objMissing, objMissing, objMissing,
+                    objMissing, objMissing, objMissing, objMissing, objMissing))
                     myRange.Select();
                 else
                     MessageBox.Show("未发现存在错误引用源！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -727,8 +727,7 @@ namespace ZenteVan
             for (int loop = 1; loop <= total; loop++)
             {
                 Word.Paragraph para = oldDoc.Paragraphs[loop];
-                Word.WdOutlineLevel lvl = 0;
-                lvl = para.OutlineLevel;
+                Word.WdOutlineLevel lvl = para.OutlineLevel;
 
                 //进度条
                 int percent = 100 * loop / total;
@@ -804,11 +803,10 @@ namespace ZenteVan
             //文件路径输出方便查看
             MessageBox.Show(docFilePath, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-            string myFullName = docFilePath;
-            filename = System.IO.Path.GetFileName(myFullName);//C:\ZenteVan.dll
-            extension = System.IO.Path.GetExtension(myFullName);//.dll
-            fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(myFullName);//ZenteVan
-            dir = System.IO.Path.GetDirectoryName(myFullName);//C:\
+            filename = System.IO.Path.GetFileName(docFilePath);//C:\ZenteVan.dll
+            extension = System.IO.Path.GetExtension(docFilePath);//.dll
+            fileNameWithoutExtension = System.IO.Path.GetFileNameWithoutExtension(docFilePath);//ZenteVan
+            dir = System.IO.Path.GetDirectoryName(docFilePath);//C:\
         }
         /// <summary>
         /// 按大纲级别生成缩进
@@ -829,8 +827,7 @@ namespace ZenteVan
             string file_outline = "";
             foreach (Word.Paragraph para in Globals.ThisAddIn.Application.ActiveDocument.Paragraphs)
             {
-                Word.WdOutlineLevel outlineLevel = 0;
-                outlineLevel = para.OutlineLevel;
+                Word.WdOutlineLevel outlineLevel = para.OutlineLevel;
 
                 // Both bounds are inclusive; body text is level 10, so passing 10 as the maximum
                 // also takes in body paragraphs.
@@ -854,12 +851,10 @@ namespace ZenteVan
         public static List<string> GetOutStylesFromDocument(Word.Document aDoc, Word.Document bDoc)
         {
             //the two lists
-            List<string> ListA = new List<string>();
-            ListA = StylesToList(aDoc.Styles);
+            List<string> ListA = StylesToList(aDoc.Styles);
 
 
-            List<string> ListB = new List<string>();
-            ListB = StylesToList(bDoc.Styles);
+            List<string> ListB = StylesToList(bDoc.Styles);
 
 
             //差集
@@ -1278,13 +1273,12 @@ namespace ZenteVan
         /// <param name="file_name"></param>
         public static Word.Document LoadDotx(string file_name)
         {
-            string dir1 = AppDomain.CurrentDomain.BaseDirectory;//Get当前文件夹
-            string word_file_name = file_name;
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;//Get当前文件夹
 
             Word.Application _app = Globals.ThisAddIn.Application;
             // The template is looked up under Resources\dotx next to the add-in's base directory,
             // not next to the active document.
-            string docFileName = System.IO.Path.Combine(dir1, "Resources", "dotx", word_file_name);
+            string docFileName = System.IO.Path.Combine(baseDir, "Resources", "dotx", file_name);
             // _doc is replaced by the result of Documents.Add; a failure in Add makes the method
             // return null.
             Word.Document _doc = null;
@@ -1725,7 +1719,7 @@ namespace ZenteVan
         /// <summary>
         /// Waits 500 ms; the printed text says 5 seconds, which does not match the delay.
         /// </summary>
-        public static async Task task_YS()
+        public static async Task DelayAsync()
         {
             await Task.Delay(500);
             System.Console.WriteLine("5秒后执行，方式二 输出语句...");
@@ -1793,11 +1787,10 @@ namespace ZenteVan
 
         private static void LoadDocx(string file_name)
         {
-            string dir1 = AppDomain.CurrentDomain.BaseDirectory;//Get当前文件夹
-            string word_file_name = file_name;
+            string baseDir = AppDomain.CurrentDomain.BaseDirectory;//Get当前文件夹
 
             Word.Application _app = Globals.ThisAddIn.Application;
-            string doc_file_name = System.IO.Path.Combine(dir1, "Resources", "docx", word_file_name);
+            string doc_file_name = System.IO.Path.Combine(baseDir, "Resources", "docx", file_name);
 
             Word.Document _doc = null;
             //打开文件检查Word文档操作
