@@ -383,14 +383,14 @@ namespace ZenteVan
         private void button33_Click(object sender, RibbonControlEventArgs e)
         {
             string msg = string.Empty;
-            if (!IsChatModel(out msg))
+            if (!IsChatMode(out msg))
             {
                 MessageBox.Show(msg);
                 return;
             }
 
             string content = string.Empty;
-            // This handler relies on IsChatModel having already checked that the previous
+            // This handler relies on IsChatMode having already checked that the previous
             // paragraph exists and has text, and uses that text as the prompt.
             Paragraph lastP = Globals.ThisAddIn.Application.Selection.Paragraphs[1];
             Paragraph preP = lastP.Previous();
@@ -531,7 +531,7 @@ namespace ZenteVan
         /// Chat mode needs the caret on an empty paragraph directly below a non-empty one. An empty
         /// paragraph still holds "\r", which IsNullOrWhiteSpace treats as blank.
         /// </summary>
-        private bool IsChatModel(out string msg)
+        private bool IsChatMode(out string msg)
         {
             bool result = true;
             msg = string.Empty;
@@ -565,7 +565,7 @@ namespace ZenteVan
         /// Insert mode needs a selection that contains non-whitespace text. A bare caret or a
         /// selection of spaces is rejected.
         /// </summary>
-        private bool IsInsertModel(out string msg)
+        private bool IsInsertMode(out string msg)
         {
             bool result = true;
             msg = string.Empty;
@@ -600,7 +600,7 @@ namespace ZenteVan
             bool useIRM = false;
             bool enforceStyleLock = true;
 
-            enforceStyleLock = doc.EnforceStyle ? false : true;
+            enforceStyleLock = !doc.EnforceStyle;
             doc.EnforceStyle = enforceStyleLock;
 
             doc.Protect(type, noReset, password, useIRM, enforceStyleLock);
@@ -745,7 +745,7 @@ namespace ZenteVan
         {
             string msg = string.Empty;
             // 判断是否是插入模式，否则提示后返回
-            if (!IsInsertModel(out msg))
+            if (!IsInsertMode(out msg))
             {
                 MessageBox.Show(msg, "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -829,7 +829,7 @@ namespace ZenteVan
                 Globals.ThisAddIn.CustomTaskPanes.Remove(taskPane);
             }
             UserControlFeedBack userControlFeedBack = new UserControlFeedBack();
-            var customTaskPane = Globals.ThisAddIn.CustomTaskPanes.Add((System.Windows.Forms.UserControl)userControlFeedBack, "意见反馈");
+            var customTaskPane = Globals.ThisAddIn.CustomTaskPanes.Add(userControlFeedBack, "意见反馈");
             customTaskPane.Width = 800;
             customTaskPane.Visible = true;
             CommonTools.AddPdtOperLog(sender);
@@ -1117,9 +1117,8 @@ namespace ZenteVan
             System.Text.RegularExpressions.Match match = regex.Match(fileNameWithoutExtension);
             System.Diagnostics.Debug.WriteLine(match);
             // A failed Match has Length 0, so 0 here means the name is not versioned yet.
-            int x = match.Length;
             // 判断文件名是否符合要求
-            if (x == 0)
+            if (match.Length == 0)
             {
                 MessageBox.Show("快捷高效管理文档，格式初始化如下：[文档名]-v[主版本].[次版本(0-9)].[年月日小时分钟]！例如：XX方案-v0.1.202402101958", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 // 文件名不符合要求，执行另存为操作
@@ -1178,10 +1177,10 @@ namespace ZenteVan
             string prefix = originalString.Substring(0, splitIndex) + "v";
 
             // 提取版本号并加 0.1
-            string string11 = originalString.Substring(splitIndex + 1);
+            string versionTail = originalString.Substring(splitIndex + 1);
             // Takes only the major digits, the dot and a single minor digit. The old timestamp
             // after it is dropped and replaced with the current time.
-            string versionString = Regex.Match(string11, "^\\d+\\.\\d").ToString();
+            string versionString = Regex.Match(versionTail, "^\\d+\\.\\d").ToString();
             double version = double.Parse(versionString);
             double newVersion = version + 0.1;
 
@@ -1228,12 +1227,12 @@ namespace ZenteVan
                     }
                     // 创建新的Excel应用程序及工作表
                     Microsoft.Office.Interop.Excel.Application myApplication = new Microsoft.Office.Interop.Excel.Application() { Visible = true, WindowState = Microsoft.Office.Interop.Excel.XlWindowState.xlMaximized };
-                    Microsoft.Office.Interop.Excel.Workbook workbooks = myApplication.Workbooks.Add();
+                    Microsoft.Office.Interop.Excel.Workbook workbook = myApplication.Workbooks.Add();
                     // A new workbook is created with one sheet, and tables - 1 more are added so
                     // that table i lands on Sheets[i]. Example: three tables give three sheets
                     // named Table-1 to Table-3.
                     if (myRange.Tables.Count > 1)//如果大于1 ，需要增加工作表
-                        workbooks.Sheets.Add(Count: myRange.Tables.Count - 1);
+                        workbook.Sheets.Add(Count: myRange.Tables.Count - 1);
                     try
                     {
 
@@ -1246,10 +1245,10 @@ namespace ZenteVan
                             //  复制选中的表格到剪贴板
                             selection.Copy();
                             // 获取工作表
-                            Microsoft.Office.Interop.Excel.Worksheet mySheet = workbooks.Sheets[i];
-                            mySheet.Name = string.Format($"Table-{i}");
+                            Microsoft.Office.Interop.Excel.Worksheet mySheet = workbook.Sheets[i];
+                            mySheet.Name = $"Table-{i}";
                             // 解决导出到Excel合并单元格问题
-                            ((Microsoft.Office.Interop.Excel.Worksheet)mySheet).Paste();
+                            mySheet.Paste();
 
                             // 设置列宽
                             mySheet.Cells.ColumnWidth = 255;
@@ -1423,13 +1422,13 @@ namespace ZenteVan
                     Microsoft.Office.Interop.Word.Document doc1 = win.Document;
                     if (doc1 != null && doc1.ProtectionType != WdProtectionType.wdNoProtection)
                     {
-                        foreach (var obj in doc1.ContentControls)
+                        foreach (ContentControl contentControl in doc1.ContentControls)
                         {
                             // Group content controls are unlocked only when the document is
                             // protected, so protected sections become editable.
-                            if (((ContentControl)obj).Type == WdContentControlType.wdContentControlGroup)
+                            if (contentControl.Type == WdContentControlType.wdContentControlGroup)
                             {
-                                ((ContentControl)obj).LockContentControl = false;
+                                contentControl.LockContentControl = false;
                             }
                         }
                     }
@@ -1527,7 +1526,7 @@ namespace ZenteVan
         public static void SetOutlineBatchDemote(Microsoft.Office.Interop.Word.Range myRange)
         {
             // 确定起始段落
-            Microsoft.Office.Interop.Word.Paragraph startParagraph = myRange.Paragraphs[1] as Microsoft.Office.Interop.Word.Paragraph;
+            Microsoft.Office.Interop.Word.Paragraph startParagraph = myRange.Paragraphs[1];
             if (startParagraph.OutlineLevel == WdOutlineLevel.wdOutlineLevelBodyText)
             {
                 MessageBox.Show("起始范围不对，请选中大纲范围！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1555,7 +1554,7 @@ namespace ZenteVan
         public static void SetOutlineBatchPromote(Microsoft.Office.Interop.Word.Range myRange)
         {
             // 确定起始段落
-            Microsoft.Office.Interop.Word.Paragraph startParagraph = myRange.Paragraphs[1] as Microsoft.Office.Interop.Word.Paragraph;
+            Microsoft.Office.Interop.Word.Paragraph startParagraph = myRange.Paragraphs[1];
             if (startParagraph.OutlineLevel == WdOutlineLevel.wdOutlineLevelBodyText)
             {
                 MessageBox.Show("选择范围不对，请选中大纲范围！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -1584,7 +1583,7 @@ namespace ZenteVan
 
         private void SelectOutlineAndContent()
         {
-            Microsoft.Office.Interop.Word.Document myDoc = Globals.ThisAddIn.Application.ActiveDocument as Microsoft.Office.Interop.Word.Document;
+            Microsoft.Office.Interop.Word.Document myDoc = Globals.ThisAddIn.Application.ActiveDocument;
 
             // 获取选中范围
             Microsoft.Office.Interop.Word.Range range = Globals.ThisAddIn.Application.Selection.Range;
@@ -1604,18 +1603,17 @@ namespace ZenteVan
 
             // 获取选中范围的结束位置
             Microsoft.Office.Interop.Word.Paragraph myParagraph = range.Paragraphs.First;
-            Microsoft.Office.Interop.Word.Paragraph previousParagraph = myParagraph.Next();
+            Microsoft.Office.Interop.Word.Paragraph nextParagraph = myParagraph.Next();
             int rangeEnd = myParagraph.Range.End;
             // Extends the selection while each following paragraph has a numerically larger
             // outline level, which means a deeper heading. Body text has the largest value of all,
             // so body text under the heading is included. The walk stops at a sibling heading, a
             // higher heading or the end of the document.
-            while (previousParagraph != null && outlineLevelForRange < previousParagraph.OutlineLevel)
+            while (nextParagraph != null && outlineLevelForRange < nextParagraph.OutlineLevel)
             {
-                rangeEnd = previousParagraph.Range.End;
-                Microsoft.Office.Interop.Word.Paragraph myParagraph2 = previousParagraph;
-                previousParagraph = myParagraph2.Next();
-                if (previousParagraph == null)
+                rangeEnd = nextParagraph.Range.End;
+                nextParagraph = nextParagraph.Next();
+                if (nextParagraph == null)
                 {
                     break;
                 }
@@ -1681,7 +1679,6 @@ namespace ZenteVan
 
         private void CopySelectedContentToNewDocumentAndOpenWeChat(Microsoft.Office.Interop.Word.Range selectionRange)
         {
-            Microsoft.Office.Interop.Word.Document doc01 = Globals.ThisAddIn.Application.ActiveDocument;
             Microsoft.Office.Interop.Word.Application application = new Microsoft.Office.Interop.Word.Application();
 
             // The template document receives the pasted selection and is saved into the cache
@@ -1852,9 +1849,9 @@ namespace ZenteVan
             {
                 // An embedded OLE object ends the loop, so shapes after it in the range are not
                 // processed.
-                foreach (InlineShape images in myRange.InlineShapes)
+                foreach (InlineShape image in myRange.InlineShapes)
                 {
-                    if (images.Type == WdInlineShapeType.wdInlineShapeEmbeddedOLEObject)
+                    if (image.Type == WdInlineShapeType.wdInlineShapeEmbeddedOLEObject)
                     {
                         break;
                     }
@@ -1862,9 +1859,9 @@ namespace ZenteVan
 
                     // Reset brings back the picture's original size first, so the smart resize
                     // starts from the real size and not from an earlier shrink.
-                    images.Reset();  //图片尺寸不合适的，重置一下，这样可以把原来缩小过的图片复位
-                    WordTools.SmartResizeInlineShapes(images);
-                    WordTools.AlignCenterInlineShapes(images);
+                    image.Reset();  //图片尺寸不合适的，重置一下，这样可以把原来缩小过的图片复位
+                    WordTools.SmartResizeInlineShapes(image);
+                    WordTools.AlignCenterInlineShapes(image);
                     Globals.ThisAddIn.Application.ScreenRefresh();
                 }
             }
@@ -1906,7 +1903,6 @@ namespace ZenteVan
         {
             foreach (RibbonGroup group in Globals.Ribbons.Ribbon1.tab4.Groups)
             {
-                ControlInfo controlInfo1 = new ControlInfo();
                 foreach (RibbonControl control in group.Items)
                 {
                     control.Enabled = enabled;
@@ -1941,8 +1937,8 @@ namespace ZenteVan
         {
             // 创建新的Excel应用程序及工作表
             Microsoft.Office.Interop.Excel.Application myApplication = new Microsoft.Office.Interop.Excel.Application() { Visible = true, WindowState = Microsoft.Office.Interop.Excel.XlWindowState.xlMaximized };
-            Microsoft.Office.Interop.Excel.Workbook workbooks = myApplication.Workbooks.Add();
-            Microsoft.Office.Interop.Excel.Worksheet mySheet = workbooks.Sheets[1];
+            Microsoft.Office.Interop.Excel.Workbook workbook = myApplication.Workbooks.Add();
+            Microsoft.Office.Interop.Excel.Worksheet mySheet = workbook.Sheets[1];
             mySheet.Name = "Ribbon";
 
             int rowIndex = 1;
@@ -2059,8 +2055,8 @@ namespace ZenteVan
 
         private void button64_Click(object sender, RibbonControlEventArgs e)
         {
-            Forms.FormBatchAll f8 = new Forms.FormBatchAll();
-            f8.ShowDialog();
+            Forms.FormBatchAll f = new Forms.FormBatchAll();
+            f.ShowDialog();
         }
     }
 
