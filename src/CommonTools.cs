@@ -998,10 +998,10 @@ namespace ZenteVan
             return spaceCount;
         }
 
-        string CheckPhoneNumber(string phoneNumber)
+        string CheckPwdComplexity(string pwd)
         {
             string result = string.Empty;
-            if (!System.Text.RegularExpressions.Regex.IsMatch(phoneNumber, @"^(?:(?=.*[0-9].*)(?=.*[A-Za-z].*)(?=.*[^0-9A-Za-z].*)).{3,}"))
+            if (!System.Text.RegularExpressions.Regex.IsMatch(pwd, @"^(?:(?=.*[0-9].*)(?=.*[A-Za-z].*)(?=.*[^0-9A-Za-z].*)).{3,}"))
             {
                 result = "密码需满足数字、字母、符号组成！";
                 return result;
@@ -1135,15 +1135,15 @@ namespace ZenteVan
             {
                 deptId = 106,
                 email = "",
-                nickName = str_telephone.ToString(),
-                mobile = str_telephone.ToString(),
+                nickName = str_telephone,
+                mobile = str_telephone,
                 postIds = strPostIds,
                 remark = "",
                 roleIds = strRoleIds,
                 sex = 1,
                 status = 1,
                 isAdmin = 1,
-                userName = str_telephone.ToString(),
+                userName = str_telephone,
                 password = pwd,
                 UserSalt = ""
             };

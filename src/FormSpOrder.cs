@@ -34,14 +34,14 @@ namespace ZenteVan
             dataGridView1.Font = new Font("微软雅黑", 10);
 
             // 0.初始化
-            DataGridViewButtonColumn btn2 = new DataGridViewButtonColumn();
-            btn2.Name = "Download";
-            btn2.Text = "预览/下载";
-            btn2.HeaderText = " 操作 ";
-            btn2.UseColumnTextForButtonValue = true;
+            DataGridViewButtonColumn buttonColumn = new DataGridViewButtonColumn();
+            buttonColumn.Name = "Download";
+            buttonColumn.Text = "预览/下载";
+            buttonColumn.HeaderText = " 操作 ";
+            buttonColumn.UseColumnTextForButtonValue = true;
             // The button column is added after binding so it comes after the generated columns.
             // Its Name "Download" is what the click handler matches.
-            dataGridView1.Columns.Add(btn2);
+            dataGridView1.Columns.Add(buttonColumn);
 
             dataGridView1.ColumnHeadersHeight = 50;
             dataGridView1.Columns["id"].HeaderText = "ID";
@@ -194,11 +194,11 @@ namespace ZenteVan
             String fileType = jsonObj.GetValue("fileType").ToString();
             Int32 size = (Int32)jsonObj.GetValue("size");
             // The server-relative url is joined to the base address with a single '/'.
-            String BASE_URI = BaseInfor.base_uri_gfast + '/' + url;
+            String downloadUrl = BaseInfor.base_uri_gfast + '/' + url;
 
             using WebClient wc = new WebClient();
-            string _token = BaseInfor.super_token;
-            wc.Headers.Add("Authorization", "Bearer " + _token);//设置http请求头
+            string token = BaseInfor.super_token;
+            wc.Headers.Add("Authorization", "Bearer " + token);//设置http请求头
             wc.Encoding = System.Text.Encoding.UTF8;
             folderBrowserDialog1.Description = "请指定保存文件路径";
             folderBrowserDialog1.RootFolder = System.Environment.SpecialFolder.Desktop;
@@ -227,7 +227,7 @@ namespace ZenteVan
             // This is a synchronous download that runs on the UI thread, so the window is
             // unresponsive until it finishes. A file with the same name in the folder is
             // overwritten.
-            wc.DownloadFile(BASE_URI, filePath);
+            wc.DownloadFile(downloadUrl, filePath);
             System.Windows.Forms.MessageBox.Show("恭喜你，文件下载成功！", "提示", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
             //打开下载目录
             Process.Start(savePath);

@@ -156,7 +156,7 @@ namespace ZenteVan
                 int fileSize = (int)jsonObject.GetValue("size");
 
                 // The url is relative and is joined to the base address with a single slash.
-                string strFileName = BaseInfor.base_uri_gfast + "/" + url;
+                string downloadUrl = BaseInfor.base_uri_gfast + "/" + url;
 
 
                 WebClient client = new WebClient();
@@ -193,7 +193,7 @@ namespace ZenteVan
                     MessageBox.Show("下载失败！附件文件名无效。", "提示", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return false;
                 }
-                client.DownloadFile(strFileName, targetPath);
+                client.DownloadFile(downloadUrl, targetPath);
                 MessageBox.Show("恭喜你，文件下载成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                 // 打开资源管理器

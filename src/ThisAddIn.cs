@@ -132,8 +132,8 @@ namespace ZenteVan
                 return;
             }
 
-            string? b = RegistryUtil.ReadRegistryValue(localKey, "username");
-            if (b == null)
+            string? username = RegistryUtil.ReadRegistryValue(localKey, "username");
+            if (username == null)
             {
                 Log.Debug("您应该是从未在本机上安装过本系统，您需要注册或者重新登录！");
                 MessageBox.Show("您应该是从未在本机上安装过本系统，您需要注册或者重新登录！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -551,7 +551,7 @@ namespace ZenteVan
             BaseInfor.sysProductVersionList.list.Sort((p1, p2) => p2.id - p1.id);
             // Side effect: product_version_latest is set from the highest-id entry.
             BaseInfor.product_version_latest = BaseInfor.sysProductVersionList.list[0].productVersion;
-            isLatest = BaseInfor.product_version == BaseInfor.product_version_latest ? true : false;
+            isLatest = BaseInfor.product_version == BaseInfor.product_version_latest;
 
             return isLatest;
         }
