@@ -38,8 +38,8 @@ namespace ZenteVan
             {
                 // 处理网络不可用的情况
                 BaseInfor.is_connected = false;
-                Common.FormSplashMessageBox MessageBox = new Common.FormSplashMessageBox("网络情况检查", "网络不通，请检查网络连接！", 2000);
-                MessageBox.ShowDialog();
+                Common.FormSplashMessageBox splashMessageBox = new Common.FormSplashMessageBox("网络情况检查", "网络不通，请检查网络连接！", 2000);
+                splashMessageBox.ShowDialog();
                 Log.Logger.Debug("网络情况检查：网络不通，请检查网络连接！");
             }
             else
@@ -389,12 +389,11 @@ namespace ZenteVan
                 return;
             }
 
-            string content = string.Empty;
             // This handler relies on IsChatMode having already checked that the previous
             // paragraph exists and has text, and uses that text as the prompt.
             Paragraph lastP = Globals.ThisAddIn.Application.Selection.Paragraphs[1];
             Paragraph preP = lastP.Previous();
-            content = preP.Range.Text.Trim();
+            string content = preP.Range.Text.Trim();
             if (SensitiveWords.ContainSensitiveWords(content)) return;
             var task = ChatGPT.GetChatgpt35ByPrompt(content);
 
@@ -753,8 +752,7 @@ namespace ZenteVan
             string prompt = "请对下面文字进行润色，使文字更流畅更专业:";
 
 
-            string content = string.Empty;
-            content = Globals.ThisAddIn.Application.Selection.Range.Text.Trim();
+            string content = Globals.ThisAddIn.Application.Selection.Range.Text.Trim();
 
             string outString = prompt + "\r\n" + "“" + content + "”";
             System.Diagnostics.Debug.WriteLine(outString);
@@ -774,8 +772,6 @@ namespace ZenteVan
 
         private void button17_Click_1(object sender, RibbonControlEventArgs e)
         {
-            int number = 0;
-
             Document myDocument = Globals.ThisAddIn.Application.ActiveDocument;
             myDocument.CheckSpelling();
             CommonTools.AddPdtOperLog(sender);
